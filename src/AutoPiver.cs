@@ -1,0 +1,31 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class AutoPiver : MonoBehaviour
+{
+    public Image background;
+    public Camera cam;
+    void Awake()
+    {
+        cam = cam.GetComponent<Camera>();
+        // Integer division: a 1080-pixel-high screen gives 540 / 100 = 5 units, and any fraction
+        // is dropped before the float store.
+        cam.orthographicSize = (Screen.height / 2) / 100;
+        float Hight = cam.orthographicSize * 2;
+        Vector2 cameraSize = new Vector2(cam.aspect * Hight, Hight);
+        Vector2 spriteSize = background.sprite.bounds.size;
+        Vector2 backgroundScale = transform.localScale;
+        // Scales by the longer camera side so the background covers that whole dimension.
+        if (cameraSize.x >= cameraSize.y)
+        {
+            backgroundScale *= cameraSize.x / spriteSize.x;
+        }
+        else
+        {
+            backgroundScale *= cameraSize.y / spriteSize.y;
+        }
+        transform.position = Vector2.zero;
+        transform.localScale = backgroundScale;
+        print("cam:" + cam.orthographicSize);
+    }
+}

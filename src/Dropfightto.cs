@@ -1,0 +1,571 @@
+using System;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+/// <summary>
+/// Mirror of Dropfightenemy, reading the stats from Enemlattack and setting _dame2 in place of
+/// EnemyDrop._dame.
+/// </summary>
+public class DropFightto : MonoBehaviour, IDropHandler,IPointerEnterHandler, IPointerExitHandler
+{
+    //血量
+    private Text hps;
+    //伤害
+    private Text attacks;
+    //拖动时所带的装备的伤害
+    public string harm;
+    //装备血量
+    public string life;
+
+
+    public int lasthp;
+    public bool isBoo;
+    //敌人的血量
+    public int enemylasthp;
+
+    //检测敌人和你打完以后还能不能碰
+    private bool isenable;
+    //结束游戏
+   
+    private GameObject endbutton;
+    //是否主战怪打其他随从，只有在一方死亡以后，牌消失需要status为true
+    private bool istang3;
+    public int cardharm;
+    public int cardlife;
+
+    public int playerharm;
+    public int playerhp;
+
+    public int hptext;
+    //更换图片
+    public int playerhps;
+    public Sprite sprially;
+    public GameObject PlayerHero;
+    //点我方卡片，卡片上的要改变的数
+    public Text mosttext1;
+    public Text mosttext2;
+    public Text mosttext3;
+    public Text mosttext4;
+    /// 随从的位置
+
+    //检测卡牌的上front随从
+    public GameObject Playermost1;
+    public GameObject Playermost2;
+    public GameObject Playermost3;
+    public GameObject Playermost4;
+    public void OnDrop(PointerEventData eventData)
+    {
+        GameObject draggedObjewct = eventData.pointerDrag;
+        if (draggedObjewct == null)
+        {
+            return;
+        }
+
+       
+        Image g = draggedObjewct.GetComponent<Image>();
+
+        if (g == null)
+        {
+            return;
+        }
+
+
+    }
+    /// <summary>
+    /// 敌方卡拖动，我方掉血
+    /// </summary>
+    /// <param name="eventData"></param>
+    public void OnPointerEnter(PointerEventData eventData)
+    {
+        GameObject draggedObjewct = eventData.pointerDrag;
+
+        if (draggedObjewct == null)
+        {
+            return;
+        }
+        string wan1 = "most1";
+        string wan2 = "most2";
+        string wan3 = "most3";
+        string wan4 = "most4";
+
+        string objectname = draggedObjewct.name;
+        // A sprite name containing "card" means a live card; any other sprite takes the 100
+        // marker, and the exchange is skipped.
+        string enemyrole = this.gameObject.GetComponent<Image>().sprite.name;
+
+
+
+        //检测我是不是拖动项
+        if (enemyrole.Contains("card"))
+        {
+            //如果是拖动项的话获取牌的攻击力和血量
+            cardharm = this.gameObject.GetComponent<Enemlattack>().harmtext;
+            cardlife = this.gameObject.GetComponent<Enemlattack>().hptext;
+        }
+        else
+        {
+            // 100 marks a target with no card stats; a real attack of 100 would collide with it.
+            cardharm = 100;
+        }
+
+        print("------------------------------" + objectname);
+        //检测拖动谁，决定我方卡的状态
+        if (objectname == wan1)
+        {
+            //如果是随从拖动后，之前的拖动项程序使用权回来
+            EnableDrop.enable.gamecard = EnableDrop.Cardplay.Dropfalse;
+            if (cardharm != 100)
+            {
+                // Empty text on a dead card makes int.Parse throw here.
+                playerharm = int.Parse(draggedObjewct.GetComponent<EnableDrop>().harm);
+                playerhp = int.Parse(draggedObjewct.GetComponent<EnableDrop>().life);
+                // Equal values count as death: 4 health against attack 4.
+                if (cardlife <= playerharm)
+                {
+                    Enemlattack._dame2.attackmode = Enemlattack.daMeJi.damejideath;
+
+                }
+                else
+                {
+                    hptext = cardlife - playerharm;
+                    Enemlattack._dame2.attackmode = Enemlattack.daMeJi.damejilife;
+                }
+
+                //换图，让它死
+                if (playerhp <= cardharm)
+                {
+                    draggedObjewct.GetComponent<Image>().sprite = sprially;
+
+                }
+                else
+                {
+                    //如果有剩余的再重新计算一下
+                    playerhps = playerhp - cardharm;
+
+
+                    //重新装回
+                    mosttext1.text = playerhps + string.Empty;
+
+                    if (playerhps <= 0)
+                    {
+                        draggedObjewct.GetComponent<Image>().sprite = sprially;
+                    }
+                    //敌人起来重新赋值
+                    draggedObjewct.GetComponent<EnableDrop>().playerhps = playerhps;
+                }
+            }
+
+            else
+            {
+                //什么也不做
+                Enemlattack._dame2.attackmode = Enemlattack.daMeJi.damejinone;
+
+            }
+            // "icon" is removed after every exchange.
+            GameObject Icon = GameObject.Find("icon");
+            Destroy(Icon);
+        }
+
+
+
+        if (objectname == wan3)
+        {
+            //如果是随从拖动后，之前的拖动项程序使用权回来
+            EnableDrop3.enable3.gamecard = EnableDrop3.Cardplay.Dropfalse;
+            if (cardharm != 100)
+            {
+                playerharm = int.Parse(draggedObjewct.GetComponent<EnableDrop3>().harm);
+                playerhp = int.Parse(draggedObjewct.GetComponent<EnableDrop3>().life);
+                if (cardlife <= playerharm)
+                {
+                    Enemlattack._dame2.attackmode = Enemlattack.daMeJi.damejideath;
+
+                }
+                else
+                {
+                    hptext = cardlife - playerharm;
+                    Enemlattack._dame2.attackmode = Enemlattack.daMeJi.damejilife;
+                }
+
+                //换图，让它死
+                if (playerhp <= cardharm)
+                {
+                    draggedObjewct.GetComponent<Image>().sprite = sprially;
+
+                }
+                else
+                {
+                    //如果有剩余的再重新计算一下
+                    playerhps = playerhp - cardharm;
+
+
+                    //重新装回
+                    mosttext3.text = playerhps + string.Empty;
+
+                    if (playerhps <= 0)
+                    {
+                        draggedObjewct.GetComponent<Image>().sprite = sprially;
+
+                    }
+                    //敌人起来重新赋值
+                    draggedObjewct.GetComponent<EnableDrop3>().playerhps = playerhps;
+
+                }
+
+
+
+            }
+
+            else
+            {
+                //什么也不做
+                Enemlattack._dame2.attackmode = Enemlattack.daMeJi.damejinone;
+
+            }
+            GameObject Icon = GameObject.Find("icon");
+            Destroy(Icon);
+
+
+        }
+
+        // most2 pairs with Enabledrop2 but writes to mosttext4.
+        if (objectname == wan2)
+        {
+            //如果是随从拖动后，之前的拖动项程序使用权回来
+            Enabledrop2.enable2.gamecard = Enabledrop2.Cardplay.Dropfalse;
+            if (cardharm != 100)
+            {
+                playerharm = int.Parse(draggedObjewct.GetComponent<Enabledrop2>().harm);
+                playerhp = int.Parse(draggedObjewct.GetComponent<Enabledrop2>().life);
+                if (cardlife <= playerharm)
+                {
+                    Enemlattack._dame2.attackmode = Enemlattack.daMeJi.damejideath;
+
+                }
+                else
+                {
+                    hptext = cardlife - playerharm;
+                    Enemlattack._dame2.attackmode = Enemlattack.daMeJi.damejilife;
+                }
+
+                //换图，让它死
+                if (playerhp <= cardharm)
+                {
+                    draggedObjewct.GetComponent<Image>().sprite = sprially;
+
+                }
+                else
+                {
+                    //如果有剩余的再重新计算一下
+                    playerhps = playerhp - cardharm;
+
+
+                    //重新装回
+                    mosttext4.text = playerhps + string.Empty;
+
+                    if (playerhps <= 0)
+                    {
+                        draggedObjewct.GetComponent<Image>().sprite = sprially;
+                    }
+                    //敌人起来重新赋值
+                    draggedObjewct.GetComponent<Enabledrop2>().playerhps = playerhps;
+
+                }
+
+
+
+            }
+
+            else
+            {
+                //什么也不做
+                Enemlattack._dame2.attackmode = Enemlattack.daMeJi.damejinone;
+
+            }
+            GameObject Icon = GameObject.Find("icon");
+            Destroy(Icon);
+        }
+        // most4 pairs with EnableDrop4 and writes to mosttext2.
+        if (objectname == wan4)
+        {
+            //如果是随从拖动后，之前的拖动项程序使用权回来
+            EnableDrop4.enable4.gamecard = EnableDrop4.Cardplay.Dropfalse;
+            if (cardharm != 100)
+            {
+                playerharm = int.Parse(draggedObjewct.GetComponent<EnableDrop4>().harm);
+                playerhp = int.Parse(draggedObjewct.GetComponent<EnableDrop4>().life);
+                if (cardlife <= playerharm)
+                {
+                    Enemlattack._dame2.attackmode = Enemlattack.daMeJi.damejideath;
+
+                }
+                else
+                {
+                    hptext = cardlife - playerharm;
+                    Enemlattack._dame2.attackmode = Enemlattack.daMeJi.damejilife;
+                }
+
+                //换图，让它死
+                if (playerhp <= cardharm)
+                {
+                    draggedObjewct.GetComponent<Image>().sprite = sprially;
+
+                }
+                else
+                {
+                    //如果有剩余的再重新计算一下
+                    playerhps = playerhp - cardharm;
+
+
+                    //重新装回
+                    mosttext2.text = playerhps + string.Empty;
+
+                    if (playerhps <= 0)
+                    {
+                        draggedObjewct.GetComponent<Image>().sprite = sprially;
+
+                    }
+                    //敌人起来重新赋值
+                    draggedObjewct.GetComponent<EnableDrop4>().playerhps = playerhps;
+
+                }
+
+
+
+            }
+
+            else
+            {
+                //什么也不做
+                Enemlattack._dame2.attackmode = Enemlattack.daMeJi.damejinone;
+
+            }
+            GameObject Icon = GameObject.Find("icon");
+            Destroy(Icon);
+
+        }
+    }
+    //敌人前台一号随从随从攻击玩家一号随从，玩家一号随从敌人一号随从死亡
+    public void MostMove1()
+    {
+        int life_card = int.Parse(Playermost1.GetComponent<EnableDrop>().life);
+        int harm_card = int.Parse(Playermost1.GetComponent<EnableDrop>().harm);
+        print("玩家的生命值" + life_card);
+        int Enemy_hp = this.gameObject.GetComponent<Enemlattack>().hptext;
+        int Enemy_harm = this.gameObject.GetComponent<Enemlattack>().harmtext;
+        print("我方的生命值" + Enemy_hp);
+
+        if (Enemy_hp <= harm_card)
+        {
+            Enemlattack._dame2.attackmode = Enemlattack.daMeJi.damejideath;
+
+        }
+        else
+        {
+            hptext = Enemy_hp - harm_card;
+            Enemlattack._dame2.attackmode = Enemlattack.daMeJi.damejilife;
+
+        }
+
+        //换图，让它死
+        if (life_card <= Enemy_harm)
+        {
+            Playermost1.GetComponent<Image>().sprite = sprially;
+
+        }
+        else
+        {
+            //如果有剩余的再重新计算一下
+            playerhps = life_card - Enemy_harm;
+            //重新装回
+            mosttext1.text = playerhps + string.Empty;
+
+            if (playerhps <= 0)
+            {
+                Playermost1.GetComponent<Image>().sprite = sprially;
+            }
+            //敌人起来重新赋值
+            Playermost1.GetComponent<EnableDrop>().playerhps = playerhps;
+
+        }
+
+    }
+
+    //敌人前台二号随从随从攻击玩家一号随从，玩家随从敌人二号随从死亡
+    public void MostMove2()
+    {
+        int life_card = int.Parse(Playermost2.GetComponent<EnableDrop4>().life);
+        int harm_card = int.Parse(Playermost2.GetComponent<EnableDrop4>().harm);
+
+        int Enemy_hp = this.gameObject.GetComponent<Enemlattack>().hptext;
+        int Enemy_harm = this.gameObject.GetComponent<Enemlattack>().harmtext;
+
+        if (Enemy_hp <= harm_card)
+        {
+            Enemlattack._dame2.attackmode = Enemlattack.daMeJi.damejideath;
+
+        }
+        else
+        {
+            hptext = Enemy_hp - harm_card;
+            Enemlattack._dame2.attackmode = Enemlattack.daMeJi.damejilife;
+
+        }
+
+        //换图，让它死
+        if (life_card <= Enemy_harm)
+        {
+            Playermost2.GetComponent<Image>().sprite = sprially;
+
+        }
+        else
+        {
+            //如果有剩余的再重新计算一下
+            playerhps = life_card - Enemy_harm;
+            //重新装回
+            mosttext2.text = playerhps + string.Empty;
+
+            if (playerhps <= 0)
+            {
+                Playermost2.GetComponent<Image>().sprite = sprially;
+            }
+            //敌人起来重新赋值
+            Playermost2.GetComponent<EnableDrop4>().playerhps = playerhps;
+
+        }
+
+    }
+
+    //敌人前台三号随从随从攻击玩家一号随从，玩家随从敌人三号随从死亡
+    public void MostMove3()
+    {
+        int life_card = int.Parse(Playermost3.GetComponent<EnableDrop3>().life);
+        int harm_card = int.Parse(Playermost3.GetComponent<EnableDrop3>().harm);
+
+        int Enemy_hp = this.gameObject.GetComponent<Enemlattack>().hptext;
+        int Enemy_harm = this.gameObject.GetComponent<Enemlattack>().harmtext;
+
+        if (Enemy_hp <= harm_card)
+        {
+            Enemlattack._dame2.attackmode = Enemlattack.daMeJi.damejideath;
+
+        }
+        else
+        {
+            hptext = Enemy_hp - harm_card;
+            Enemlattack._dame2.attackmode = Enemlattack.daMeJi.damejilife;
+
+        }
+
+        //换图，让它死
+        if (life_card <= Enemy_harm)
+        {
+            Playermost3.GetComponent<Image>().sprite = sprially;
+
+        }
+        else
+        {
+            //如果有剩余的再重新计算一下
+            playerhps = life_card - Enemy_harm;
+            //重新装回
+            mosttext3.text = playerhps + string.Empty;
+
+            if (playerhps <= 0)
+            {
+                Playermost3.GetComponent<Image>().sprite = sprially;
+            }
+            //敌人起来重新赋值
+            Playermost3.GetComponent<EnableDrop3>().playerhps = playerhps;
+
+        }
+
+    }
+    //敌人前台四号随从随从攻击玩家一号随从，玩家随从敌人四号随从死亡
+    public void MostMove4()
+    {
+        int life_card = int.Parse(Playermost4.GetComponent<Enabledrop2>().life);
+        int harm_card = int.Parse(Playermost4.GetComponent<Enabledrop2>().harm);
+
+        int Enemy_hp = this.gameObject.GetComponent<Enemlattack>().hptext;
+        int Enemy_harm = this.gameObject.GetComponent<Enemlattack>().harmtext;
+
+        if (Enemy_hp <= harm_card)
+        {
+            Enemlattack._dame2.attackmode = Enemlattack.daMeJi.damejideath;
+
+        }
+        else
+        {
+            hptext = Enemy_hp - harm_card;
+            Enemlattack._dame2.attackmode = Enemlattack.daMeJi.damejilife;
+
+        }
+
+        //换图，让它死
+        if (life_card <= Enemy_harm)
+        {
+            Playermost4.GetComponent<Image>().sprite = sprially;
+
+        }
+        else
+        {
+            //如果有剩余的再重新计算一下
+            playerhps = life_card - Enemy_harm;
+            //重新装回
+            mosttext4.text = playerhps + string.Empty;
+
+            if (playerhps <= 0)
+            {
+                Playermost4.GetComponent<Image>().sprite = sprially;
+            }
+            //敌人起来重新赋值
+            Playermost4.GetComponent<Enabledrop2>().playerhps = playerhps;
+
+        }
+
+    }
+    //敌人前台五号随从随从攻击玩家一号英雄
+    public void MostMove5()
+    {
+        int life_card = PlayerHero.GetComponent<HeroPlayer>().hpstr;
+        int Enemy_harm = this.gameObject.GetComponent<Enemlattack>().harmtext;
+        life_card = life_card - Enemy_harm;
+
+        PlayerHero.GetComponent<HeroPlayer>().hpstr = life_card;
+    }
+    public void OnPointerExit(PointerEventData eventData)
+    {
+        GameObject draggedObjewct = eventData.pointerDrag;
+        if (draggedObjewct == null)
+        {
+            return;
+        }
+        GameObject Icon = GameObject.Find("icon");
+        Destroy(Icon);
+    }
+
+    void Start () {
+        hps = gameObject.transform.Find("lifes").GetComponent<Text>();
+        attacks = gameObject.transform.Find("attacks").GetComponent<Text>();
+        endbutton = GameObject.Find("Endbutton");
+    }
+	
+	
+	/// <summary>
+	/// Stats are cleared every frame once the sprite stops being a card.
+	/// </summary>
+	void Update () {
+
+        string cardname = this.gameObject.GetComponent<Image>().sprite.name;
+
+        if (!cardname.Contains("card"))
+
+        {
+            cardharm = 0;
+            cardlife = 0;
+            playerhp = 0;
+            playerharm = 0;
+        }
+    }
+}

@@ -1,0 +1,111 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// 敌方卡牌的属性和状态
+/// </summary>
+public class EnemyDrop : MonoBehaviour
+{
+
+    private Text harm;
+    private Text hp;
+    public Sprite sprally;
+    public int hpstr;//初始重要属性
+    public int harmstr;
+    public int lasthp;
+    public int hptext;//改变的text属性
+    public int harmtext;
+    private bool isBoo;//判断指向的位置
+    public enum daMeJi
+    {
+        damejinone,
+        damejilife,
+        damejideath
+    }
+    /// <summary>
+    /// Last Awake wins; Endtang writes attackmode through this reference.
+    /// </summary>
+    public static EnemyDrop _dame;//单例
+
+    public daMeJi attackmode;  //攻击状态 有没有生命值 有没有死掉
+
+
+    private void Awake()
+    {
+        _dame = this;
+    }
+    // Use this for initialization
+    void Start()
+    {
+        harm = transform.Find("attacks").GetComponent<Text>();
+        hp = transform.Find("lifes").GetComponent<Text>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        string card_de = this.gameObject.GetComponent<Image>().sprite.name;
+        isBoo = this.gameObject.GetComponent<Dropfightenemy>().isBoo;//判断随从指向的位置
+
+        //获得卡牌初始数值
+        if (isBoo == false)
+        {
+            // While Dropfightenemy.isBoo is false, the stats are rebuilt from the sprite name
+            // every frame, so changed values only persist once it is true.
+            if (card_de.Contains("card"))
+            {
+                // A digit character minus 48 gives its value, so '3' gives 3. Health sits at index
+                // 9 of the name and attack at index 7.
+                hpstr = (int)(card_de[9] - 48);//重新赋值
+                harmstr = (int)(card_de[7] - 48);
+                harm.text = harmstr + string.Empty;//字符转换
+                hp.text = hpstr + string.Empty;
+                hptext = int.Parse(hp.text);//设置该卡牌的text属性
+                harmtext = int.Parse(harm.text);
+            }
+            else
+            {
+                hp.text = string.Empty;
+                harm.text = string.Empty;
+                this.gameObject.GetComponent<Image>().sprite.name = "ally_taunt_d";
+            }
+        }
+        else
+        {
+            // Both texts must hold integers here; int.Parse throws on an empty or non-numeric
+            // text.
+            hptext = int.Parse(hp.text);//设置该卡牌的text
+            harmtext = int.Parse(harm.text);
+        }       
+        //攻击状态
+        switch (attackmode)
+        {
+            case daMeJi.damejinone:
+                this.gameObject.GetComponent<Dropfightenemy>().enabled = true;
+                break;
+            case daMeJi.damejilife:
+                if (card_de.Contains("card"))
+                {
+                    // Health is taken from Dropfightenemy; below 1 the slot switches to sprally.
+                    hptext = this.gameObject.GetComponent<Dropfightenemy>().hptext;//接收加使用过的数值
+                    hp.text = hptext + string.Empty;
+                    int hpsd = int.Parse(hp.text);
+                    print("随从打斗主要的值:" + hpsd + "-------------------------------------------");
+                    if (hpsd < 1)//生命值判断 
+                    {
+                        this.gameObject.GetComponent<Image>().sprite = sprally;
+                    }
+                }
+           
+                break;
+            case daMeJi.damejideath:
+                // Death clears both texts and disables Dropfightenemy.
+                this.gameObject.GetComponent<Image>().sprite = sprally;
+                harm.text = string.Empty;
+                hp.text = string.Empty;
+                this.gameObject.GetComponent<Dropfightenemy>().enabled = false;//脚本禁用
+                break;
+        }
+
+    }
+}
