@@ -19,14 +19,13 @@ public class Hero : MonoBehaviour
 
     void Awake()
     {
-       
+        aplay = transform.parent.GetComponent<PlayName>();
+     
+        hplabel = gameObject.GetComponentInChildren<Text>();
     }
     void Start()
     {
      
-        aplay = transform.parent.GetComponent<PlayName>();
-     
-        hplabel = gameObject.GetComponentInChildren<Text>();
     }
     /// <summary>
     /// Health has no lower clamp, so the label shows the raw value, which can fall below minHp.

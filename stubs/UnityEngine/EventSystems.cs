@@ -78,17 +78,10 @@ namespace UnityEngine.EventSystems
             return handled;
         }
 
-        /// <summary>The object, or its nearest parent, that has an enabled handler of T.</summary>
-        public static GameObject GetEventHandler<T>(GameObject root) where T : IEventSystemHandler
+        /// <summary>Whether the object has a handler of T that is enabled on an active object.</summary>
+        public static bool CanHandleEvent<T>(GameObject go) where T : IEventSystemHandler
         {
-            for (Transform t = root == null ? null : root.transform; t != null; t = t.parent)
-            {
-                if (t.gameObject.components.Exists(c => c is T && CanHandle(c)))
-                {
-                    return t.gameObject;
-                }
-            }
-            return null;
+            return go.components.Exists(c => c is T && CanHandle(c));
         }
 
         private static bool CanHandle(Component c)

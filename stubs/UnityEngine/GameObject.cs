@@ -116,9 +116,10 @@ namespace UnityEngine
             return null;
         }
 
+        /// <summary>The newest active object with the tag.</summary>
         public static GameObject FindWithTag(string tag)
         {
-            return Engine.objects.Find(o => o.tag == tag && o.activeInHierarchy);
+            return Engine.objects.FindLast(o => o.tag == tag && o.activeInHierarchy);
         }
     }
 
