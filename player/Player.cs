@@ -27,9 +27,9 @@ public static class Player
         Engine.LoadScene(scene);
     }
 
-    public static void Frame()
+    public static void Frame(Action events = null)
     {
-        Engine.Frame();
+        Engine.Frame(events);
         foreach (var clipEvent in clipEvents.ToArray())
         {
             clipEvents.Remove(clipEvent);
@@ -45,6 +45,7 @@ public static class Player
     {
         string[] words = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
         string command = words.Length == 0 ? "" : words[0];
+        Action events = null;
         try
         {
             if (command == "quit")
@@ -62,9 +63,10 @@ public static class Player
             }
             if (command == "key")
             {
-                Engine.keysDown.Add((KeyCode)Enum.Parse(typeof(KeyCode), words[1]));
+                KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), words[1]);
+                Engine.keysDown.Add(key);
                 Frame();
-                Engine.keysUp.Add((KeyCode)Enum.Parse(typeof(KeyCode), words[1]));
+                Engine.keysUp.Add(key);
             }
             else if (command == "click")
             {
@@ -73,11 +75,13 @@ public static class Player
             }
             else if (command == "drag")
             {
-                Drag(Object(words[1]), Object(words[2]));
+                GameObject from = Find(words[1]), to = Find(words[2]);
+                events = () => Drag(from, to);
             }
             else if (command == "call")
             {
-                Object(words[1]).SendMessage(words[2]);
+                GameObject target = Find(words[1]);
+                events = () => target.SendMessage(words[2]);
             }
             else if (command == "load")
             {
@@ -97,14 +101,14 @@ public static class Player
         }
         catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException)
         {
-            screen.WriteLine("cannot run: " + line);
+            screen.WriteLine("cannot run: " + line + " (" + e.Message + ")");
         }
-        Frame();
+        Frame(events);
         return !Engine.quitting;
     }
 
     /// <summary>An active object as GameObject.Find takes it; a number in the path is that child.</summary>
-    private static GameObject Object(string path)
+    public static GameObject Find(string path)
     {
         string[] parts = path.Split('/');
         GameObject found = GameObject.Find(parts[0]);
@@ -148,7 +152,7 @@ public static class Player
         ExecuteEvents.Execute<IPointerExitHandler>(to, data, (h, d) => h.OnPointerExit(data));
     }
 
-    /// <summary>An active object, indented under its parent: sprite, text, alpha under 1, position.</summary>
+    /// <summary>An active object, indented under its parent: sprite, text, alpha under 1, size, position.</summary>
     private static void Show(GameObject o, string indent, TextWriter screen)
     {
         if (!o.activeInHierarchy)
@@ -168,6 +172,11 @@ public static class Player
         if (o.GetComponent<Graphic>() is Graphic graphic && graphic.canvasRenderer.GetAlpha() < 1)
         {
             line += string.Format(CultureInfo.InvariantCulture, " alpha {0:0.##}", graphic.canvasRenderer.GetAlpha());
+        }
+        Vector2 size = ((RectTransform)o.transform).sizeDelta;
+        if (size.x != 0 || size.y != 0)
+        {
+            line += string.Format(CultureInfo.InvariantCulture, " {0:0.#}x{1:0.#}", size.x, size.y);
         }
         Vector3 p = o.transform.position;
         screen.WriteLine(line + string.Format(CultureInfo.InvariantCulture, " ({0:0.#}, {1:0.#})", p.x, p.y));

@@ -211,6 +211,7 @@ public class EnemyCard : MonoBehaviour
                     {
                         print("异常的牌的名字" + drop_cards);
                     }
+                    break;
                 }
 
         }

@@ -85,8 +85,11 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>One frame: Start, Update, coroutines and invokes, destroys, then a pending scene load.</summary>
-        public static void Frame()
+        /// <summary>
+        /// One frame: Start, then the input events (as the event system sends them before the
+        /// scripts' Update), Update, coroutines and invokes, destroys, then a pending scene load.
+        /// </summary>
+        public static void Frame(Action events = null)
         {
             frameCount++;
             time = frameCount * deltaTime;
@@ -98,6 +101,7 @@ namespace UnityEngine
                     Call(b, "Start");
                 }
             }
+            events?.Invoke();
             foreach (MonoBehaviour b in behaviours.ToArray())
             {
                 if (Runs(b) && b.started)

@@ -37,9 +37,20 @@ public static class Play
         return screen.ToString();
     }
 
+    /// <summary>GameUgui with the player's cards all showing myFace and the opponent's named enemyFace, dealt.</summary>
+    public static void Battle(string myFace = "card_2_2_3", string enemyFace = "card_1_2_2")
+    {
+        Load("GameUgui");
+        Sprite face = UnityEngine.Sprite.Create(new Texture2D(100, 100), new Rect(0, 0, 100, 100), Vector2.zero);
+        face.name = myFace;
+        Get<MyCard>("MyCard").cardPreFab.GetComponent<CardChange>().cardName = new[] { face };
+        Get<EnemyCard>("EnemyCard").cadrName = enemyFace;
+        Run("wait 3");
+    }
+
     public static T Get<T>(string path)
     {
-        return GameObject.Find(path).GetComponent<T>();
+        return Player.Find(path).GetComponent<T>();
     }
 
     public static string Text(string path)
@@ -50,5 +61,15 @@ public static class Play
     public static string Sprite(string path)
     {
         return Get<Image>(path).sprite.name;
+    }
+
+    public static int Count(string path)
+    {
+        return Player.Find(path).transform.childCount;
+    }
+
+    public static bool Shown(string path)
+    {
+        return GameObject.Find(path) != null;
     }
 }
