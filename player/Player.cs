@@ -152,7 +152,7 @@ public static class Player
         ExecuteEvents.Execute<IPointerExitHandler>(to, data, (h, d) => h.OnPointerExit(data));
     }
 
-    /// <summary>An active object, indented under its parent: sprite, text, alpha under 1, size, position.</summary>
+    /// <summary>An active object, indented under its parent: sprite, text, alpha under 1, size, scale, position.</summary>
     private static void Show(GameObject o, string indent, TextWriter screen)
     {
         if (!o.activeInHierarchy)
@@ -177,6 +177,11 @@ public static class Player
         if (size.x != 0 || size.y != 0)
         {
             line += string.Format(CultureInfo.InvariantCulture, " {0:0.#}x{1:0.#}", size.x, size.y);
+        }
+        Vector3 scale = o.transform.localScale;
+        if (scale.x != 1 || scale.y != 1)
+        {
+            line += string.Format(CultureInfo.InvariantCulture, " scale {0:0.###}x{1:0.###}", scale.x, scale.y);
         }
         Vector3 p = o.transform.position;
         screen.WriteLine(line + string.Format(CultureInfo.InvariantCulture, " ({0:0.#}, {1:0.#})", p.x, p.y));

@@ -69,7 +69,7 @@ public static class Scenes
         buttons.PlayerCon = Make("PlayerCon", movie.UIActive.transform, 0, -100);
         movie.UIActive.SetActive(false);
 
-        Picture("hero", canvas, 300, 540, Resources.Load<Sprite>("hero1")).AddComponent<NameGet>();
+        Picture("hero", canvas, 300, 540, Resources.Load<Sprite>("hero3")).AddComponent<NameGet>();
 
         GameObject maskParent = Make("MaskParent", canvas, 960, 540);
         BlackMask mask = Picture("BlackMask", maskParent.transform, 0, 0, Art("mask")).AddComponent<BlackMask>();

@@ -2,6 +2,10 @@ using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
+using Xunit;
+
+// The engine's state is shared, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>Drives the player as a user does, and hears the log's errors and exceptions.</summary>
 public static class Play
