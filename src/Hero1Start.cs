@@ -6,7 +6,6 @@ using UnityEngine;
 /// </summary>
 public class Hero1Start : MonoBehaviour
 {
-    public int maxCrystal = 10;
     private HeroCry crystal;
 
     void Start()
@@ -34,7 +33,7 @@ public class Hero1Start : MonoBehaviour
     {
         if (heroName == "hero1")
         {
-            if (crystal.TotalNumber < maxCrystal)
+            if (crystal.TotalNumber < 10)
             {
                 crystal.TotalNumber++;
             }

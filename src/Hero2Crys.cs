@@ -2,12 +2,11 @@ using UnityEngine;
 
 /// <summary>
 /// The opponent's crystals. useBlieNumber is what it may spend this turn; it grows by one each
-/// round of hero2, up to maxCrystal.
+/// round of hero2, up to 10.
 /// </summary>
 public class Hero2Crys : MonoBehaviour
 {
     public int useBlieNumber = 1;
-    public int maxCrystal = 10;
     private int roundCrystal = 1;
 
     void Start()
@@ -29,7 +28,7 @@ public class Hero2Crys : MonoBehaviour
     {
         if (heroName == "hero2")
         {
-            if (roundCrystal < maxCrystal)
+            if (roundCrystal < 10)
             {
                 roundCrystal++;
             }

@@ -73,8 +73,8 @@ namespace UnityEngine
     /// <summary>Parameters kept, no clips.</summary>
     public class Animator : Behaviour
     {
-        private Dictionary<string, int> integers = new Dictionary<string, int>();
-        private HashSet<string> triggers = new HashSet<string>();
+        private readonly Dictionary<string, int> integers = new Dictionary<string, int>();
+        private readonly HashSet<string> triggers = new HashSet<string>();
 
         /// <summary>Raised when an integer parameter changes; the player plays the clips' events from it.</summary>
         public static event System.Action<Animator, string, int> integerChanged;
@@ -93,14 +93,6 @@ namespace UnityEngine
             {
                 integerChanged?.Invoke(this, name, value);
             }
-        }
-
-        internal override Component Copy()
-        {
-            Animator copy = (Animator)base.Copy();
-            copy.integers = new Dictionary<string, int>(integers);
-            copy.triggers = new HashSet<string>(triggers);
-            return copy;
         }
     }
 

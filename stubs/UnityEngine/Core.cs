@@ -52,8 +52,6 @@ namespace UnityEngine
     public enum LogType
     {
         Error,
-        Assert,
-        Warning,
         Log,
         Exception,
     }

@@ -53,11 +53,6 @@ namespace UnityEngine
         {
             return base.GetHashCode();
         }
-
-        public override string ToString()
-        {
-            return name;
-        }
     }
 
     public class Component : Object

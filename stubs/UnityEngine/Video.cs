@@ -4,10 +4,7 @@ namespace UnityEngine.Video
 {
     public enum VideoRenderMode
     {
-        CameraFarPlane,
-        CameraNearPlane,
         RenderTexture,
-        MaterialOverride,
         APIOnly,
     }
 
