@@ -27,12 +27,13 @@ public static class Player
         Engine.LoadScene(scene);
     }
 
-    public static void Frame(Action events = null)
+    private static void Frame(Action events = null)
     {
         Engine.Frame(events);
-        foreach (var clipEvent in clipEvents.ToArray())
+        var due = clipEvents.ToArray();
+        clipEvents.Clear();
+        foreach (var clipEvent in due)
         {
-            clipEvents.Remove(clipEvent);
             if (clipEvent.Key != null && clipEvent.Value >= 1 && clipEvent.Value <= 5)
             {
                 clipEvent.Key.gameObject.SendMessage("MostMove" + clipEvent.Value);
