@@ -8,9 +8,8 @@ public class AutoPiver : MonoBehaviour
     void Awake()
     {
         cam = cam.GetComponent<Camera>();
-        // Integer division: a 1080-pixel-high screen gives 540 / 100 = 5 units, and any fraction
-        // is dropped before the float store.
-        cam.orthographicSize = (Screen.height / 2) / 100;
+        // A 1080-pixel-high screen gives 540 / 100 = 5.4 units.
+        cam.orthographicSize = (Screen.height / 2f) / 100;
         float Hight = cam.orthographicSize * 2;
         Vector2 cameraSize = new Vector2(cam.aspect * Hight, Hight);
         Vector2 spriteSize = background.sprite.bounds.size;

@@ -5,6 +5,7 @@ public class CardChange : MonoBehaviour
 {
     public Sprite[] cardName;
     public float transFortime = 2f,timmer;
+    private float showTimmer;
     /// <summary>
     /// Starts true, so each card runs its random sprite shuffle as soon as it exists.
     /// </summary>
@@ -39,19 +40,18 @@ public class CardChange : MonoBehaviour
        
        if(cardBo==true)
         {
-            // The same timmer drives both the description fade and the shuffle, so both running at
-            // once advances it twice per frame.
-            timmer = timmer + Time.deltaTime;//计数器
-            if (timmer > showtime)
+            // The fade has its own showTimmer, so a shuffle running at once does not speed it up.
+            showTimmer = showTimmer + Time.deltaTime;//计数器
+            if (showTimmer > showtime)
             {
                 setumei.GetComponent<Image>().CrossFadeAlpha(0, 0, false);
                 cardBo = false;
-                timmer = 0;
+                showTimmer = 0;
             }
             else
             {
-                // Linear fade: with showtime 2 and timmer 0.5, alpha is (2 - 0.5) / 2 = 0.75.
-                float alpthav = (showtime - timmer) / showtime;
+                // Linear fade: with showtime 2 and showTimmer 0.5, alpha is (2 - 0.5) / 2 = 0.75.
+                float alpthav = (showtime - showTimmer) / showtime;
                 setumei.GetComponent<Image>().CrossFadeAlpha(alpthav, 0f, false);
             }
         } 

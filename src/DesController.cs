@@ -33,7 +33,9 @@ public class DesController : MonoBehaviour
     public void Show(string cardname)
     {
         gameObject.SetActive(true);
-        // Renames the sprite asset itself, so every Image sharing that sprite sees the new name.
+        // The name goes on a copy of the shown sprite, so the asset that other Images share keeps its name.
+        Sprite shown = gameObject.GetComponent<Image>().sprite;
+        gameObject.GetComponent<Image>().sprite = Sprite.Create(shown.texture, shown.rect, new Vector2(0.5f, 0.5f));
         gameObject.GetComponent<Image>().sprite.name = cardname;
         gameObject.GetComponent<Image>().CrossFadeAlpha(1, 0f, false);
         isShoot = true;

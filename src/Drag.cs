@@ -30,8 +30,6 @@ public class Drag : MonoBehaviour,IPointerDownHandler,IDragHandler
         RectTransformUtility.ScreenPointToLocalPointInRectangle(parentRectTransform, data.position,data.pressEventCamera, out Local_Poointer_Position);
         //将当前面板下移
         targetObject.gameObject.transform.SetAsLastSibling(); //物体一直置顶，由于是后渲染的，所以会覆盖前面的画面
-        // The dragged object is destroyed two seconds after any press, dragged or not.
-        Destroy(gameObject,2f);
     }
     public void OnDrag(PointerEventData data)
     {
@@ -43,6 +41,8 @@ public class Drag : MonoBehaviour,IPointerDownHandler,IDragHandler
             Vector3 members = Pooit - Local_Poointer_Position;
             targetObject.localPosition = Panel_Loacl_Position + members;
         }
+        // Only a drag removes the object, two seconds after it starts; a plain press keeps it.
+        Destroy(gameObject,2f);
     }
 
     void Update()

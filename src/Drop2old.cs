@@ -40,8 +40,8 @@ public class Drop2old : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
         needCrystel = spriteName[5] - 48;
         harm = spriteName[7] - 48;
         hp = spriteName[9] - 48;
-        // 'D' minus 48 is 20, and 'D' itself is 68, so this compares the result with 68.
-        if (needCrystel == 'D') {
+        // A 'D' at the cost position gives 'D' minus 48, which is cost 1.
+        if (needCrystel == 'D' - 48) {
             needCrystel = 1;
         }
         print("此牌需要的水晶数量card:" + needCrystel);

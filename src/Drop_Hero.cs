@@ -52,9 +52,9 @@ public class Drop_Hero : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoi
             EnableDrop4.enable4.gamecard = EnableDrop4.Cardplay.Dropfalse;//已经攻击再同一个回合不能在攻击了
         }
 
-        // Dragged object must have a Drop_du whose attack text parses as an integer, or this
-        // throws; the text holds a leading space.
-        int attack1 = int.Parse(eventData.pointerDrag.GetComponent<Drop_du>().Attacks.text);
+        // Dragged object must have a Drop_du; the text holds a leading space, and a dead minion's
+        // empty text reads as 0.
+        int.TryParse(eventData.pointerDrag.GetComponent<Drop_du>().Attacks.text, out int attack1);
         print("随从的攻击力" + attack1);
         // Health may drop below zero; Update treats any value of zero or less as a win.
         hp = hp - attack1;

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// Drop target for an enemy card or the enemy hero: when one of the player's four minions is
 /// dragged over it, both sides trade damage and the dead side switches to the sprially sprite.
 /// </summary>
-public class Dropfightenemy : MonoBehaviour, IDropHandler,IPointerEnterHandler, IPointerExitHandler
+public class Dropfightenemy : MonoBehaviour, IDropHandler, IPointerExitHandler
 {
     //血量
     private Text hps;
@@ -52,8 +52,8 @@ public class Dropfightenemy : MonoBehaviour, IDropHandler,IPointerEnterHandler, 
     public GameObject Playermost4;
 
     /// <summary>
-    /// The exchange itself runs in OnPointerEnter, not here; this only checks that the dragged
-    /// object has an Image and logs lasthp.
+    /// Checks that the dragged object has an Image, logs lasthp and runs the exchange in
+    /// OnPointerEnter, so only a drop trades damage, not a pointer passing over.
     /// </summary>
     public void OnDrop(PointerEventData eventData)
     {
@@ -71,6 +71,7 @@ public class Dropfightenemy : MonoBehaviour, IDropHandler,IPointerEnterHandler, 
         }
         
         print("最后的血量"+lasthp);
+        OnPointerEnter(eventData);
 
     }
     /// <summary>
@@ -117,10 +118,9 @@ public class Dropfightenemy : MonoBehaviour, IDropHandler,IPointerEnterHandler, 
             EnableDrop.enable.gamecard = EnableDrop.Cardplay.Dropfalse;
             if (cardharm != 100)
             {
-                // int.Parse throws on the empty text that a dead card's Update leaves behind, so a
-                // dead minion dragged here throws before any damage is applied.
-                playerharm = int.Parse(draggedObjewct.GetComponent<EnableDrop>().harm);
-                playerhp = int.Parse(draggedObjewct.GetComponent<EnableDrop>().life);
+                // A dead minion's empty text reads as 0, so it deals no damage.
+                int.TryParse(draggedObjewct.GetComponent<EnableDrop>().harm, out playerharm);
+                int.TryParse(draggedObjewct.GetComponent<EnableDrop>().life, out playerhp);
               
                 // An attack equal to the remaining health kills: 3 health against attack 3 is
                 // death, against attack 2 it leaves 1.
@@ -188,8 +188,8 @@ public class Dropfightenemy : MonoBehaviour, IDropHandler,IPointerEnterHandler, 
             EnableDrop3.enable3.gamecard = EnableDrop3.Cardplay.Dropfalse;
             if (cardharm != 100)
             {
-                playerharm = int.Parse(draggedObjewct.GetComponent<EnableDrop3>().harm);
-                playerhp = int.Parse(draggedObjewct.GetComponent<EnableDrop3>().life);
+                int.TryParse(draggedObjewct.GetComponent<EnableDrop3>().harm, out playerharm);
+                int.TryParse(draggedObjewct.GetComponent<EnableDrop3>().life, out playerhp);
 
                 if (cardlife <= playerharm)
                 {
@@ -253,8 +253,8 @@ public class Dropfightenemy : MonoBehaviour, IDropHandler,IPointerEnterHandler, 
             Enabledrop2.enable2.gamecard = Enabledrop2.Cardplay.Dropfalse;
             if (cardharm != 100)
             {
-                playerharm = int.Parse(draggedObjewct.GetComponent<Enabledrop2>().harm);
-                playerhp = int.Parse(draggedObjewct.GetComponent<Enabledrop2>().life);
+                int.TryParse(draggedObjewct.GetComponent<Enabledrop2>().harm, out playerharm);
+                int.TryParse(draggedObjewct.GetComponent<Enabledrop2>().life, out playerhp);
 
                 if (cardlife <= playerharm)
                 {
@@ -315,8 +315,8 @@ public class Dropfightenemy : MonoBehaviour, IDropHandler,IPointerEnterHandler, 
             EnableDrop4.enable4.gamecard = EnableDrop4.Cardplay.Dropfalse;
             if (cardharm != 100)
             {
-                playerharm = int.Parse(draggedObjewct.GetComponent<EnableDrop4>().harm);
-                playerhp = int.Parse(draggedObjewct.GetComponent<EnableDrop4>().life);
+                int.TryParse(draggedObjewct.GetComponent<EnableDrop4>().harm, out playerharm);
+                int.TryParse(draggedObjewct.GetComponent<EnableDrop4>().life, out playerhp);
 
                 if (cardlife <= playerharm)
                 {

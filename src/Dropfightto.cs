@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// Mirror of Dropfightenemy, reading the stats from Enemlattack and setting _dame2 in place of
 /// EnemyDrop._dame.
 /// </summary>
-public class DropFightto : MonoBehaviour, IDropHandler,IPointerEnterHandler, IPointerExitHandler
+public class DropFightto : MonoBehaviour, IDropHandler, IPointerExitHandler
 {
     //血量
     private Text hps;
@@ -70,7 +70,8 @@ public class DropFightto : MonoBehaviour, IDropHandler,IPointerEnterHandler, IPo
             return;
         }
 
-
+        // The exchange runs on the drop only, not when a pointer passes over.
+        OnPointerEnter(eventData);
     }
     /// <summary>
     /// 敌方卡拖动，我方掉血
@@ -117,9 +118,9 @@ public class DropFightto : MonoBehaviour, IDropHandler,IPointerEnterHandler, IPo
             EnableDrop.enable.gamecard = EnableDrop.Cardplay.Dropfalse;
             if (cardharm != 100)
             {
-                // Empty text on a dead card makes int.Parse throw here.
-                playerharm = int.Parse(draggedObjewct.GetComponent<EnableDrop>().harm);
-                playerhp = int.Parse(draggedObjewct.GetComponent<EnableDrop>().life);
+                // Empty text on a dead card reads as 0.
+                int.TryParse(draggedObjewct.GetComponent<EnableDrop>().harm, out playerharm);
+                int.TryParse(draggedObjewct.GetComponent<EnableDrop>().life, out playerhp);
                 // Equal values count as death: 4 health against attack 4.
                 if (cardlife <= playerharm)
                 {
@@ -175,8 +176,8 @@ public class DropFightto : MonoBehaviour, IDropHandler,IPointerEnterHandler, IPo
             EnableDrop3.enable3.gamecard = EnableDrop3.Cardplay.Dropfalse;
             if (cardharm != 100)
             {
-                playerharm = int.Parse(draggedObjewct.GetComponent<EnableDrop3>().harm);
-                playerhp = int.Parse(draggedObjewct.GetComponent<EnableDrop3>().life);
+                int.TryParse(draggedObjewct.GetComponent<EnableDrop3>().harm, out playerharm);
+                int.TryParse(draggedObjewct.GetComponent<EnableDrop3>().life, out playerhp);
                 if (cardlife <= playerharm)
                 {
                     Enemlattack._dame2.attackmode = Enemlattack.daMeJi.damejideath;
@@ -236,8 +237,8 @@ public class DropFightto : MonoBehaviour, IDropHandler,IPointerEnterHandler, IPo
             Enabledrop2.enable2.gamecard = Enabledrop2.Cardplay.Dropfalse;
             if (cardharm != 100)
             {
-                playerharm = int.Parse(draggedObjewct.GetComponent<Enabledrop2>().harm);
-                playerhp = int.Parse(draggedObjewct.GetComponent<Enabledrop2>().life);
+                int.TryParse(draggedObjewct.GetComponent<Enabledrop2>().harm, out playerharm);
+                int.TryParse(draggedObjewct.GetComponent<Enabledrop2>().life, out playerhp);
                 if (cardlife <= playerharm)
                 {
                     Enemlattack._dame2.attackmode = Enemlattack.daMeJi.damejideath;
@@ -293,8 +294,8 @@ public class DropFightto : MonoBehaviour, IDropHandler,IPointerEnterHandler, IPo
             EnableDrop4.enable4.gamecard = EnableDrop4.Cardplay.Dropfalse;
             if (cardharm != 100)
             {
-                playerharm = int.Parse(draggedObjewct.GetComponent<EnableDrop4>().harm);
-                playerhp = int.Parse(draggedObjewct.GetComponent<EnableDrop4>().life);
+                int.TryParse(draggedObjewct.GetComponent<EnableDrop4>().harm, out playerharm);
+                int.TryParse(draggedObjewct.GetComponent<EnableDrop4>().life, out playerhp);
                 if (cardlife <= playerharm)
                 {
                     Enemlattack._dame2.attackmode = Enemlattack.daMeJi.damejideath;

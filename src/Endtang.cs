@@ -110,9 +110,9 @@ public class Endtang : MonoBehaviour
                 MoveAttack2();
             }
             tang = true;
+            // Started once per switch; clicks while tang is true start no second one.
+            StartCoroutine(changtang());
         }
-        // Started on every click, even when tang is already true.
-        StartCoroutine(changtang());
     }
     IEnumerator changtang()
     {

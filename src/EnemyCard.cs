@@ -185,8 +185,8 @@ public class EnemyCard : MonoBehaviour
                     // without "card" reuses the previous card's cost.
                     needCrys = bgname[5] - 48;
                 }
-                // A computed 68 is treated as cost 1.
-                if (needCrys == 68)
+                // A 'D' at the cost position, 'D' minus 48, is treated as cost 1.
+                if (needCrys == 'D' - 48)
                 {
                     needCrys = 1;
                 }
@@ -198,7 +198,7 @@ public class EnemyCard : MonoBehaviour
                     cardplayer.GetComponent<Image>().sprite =  bg.GetComponent<Image>().sprite;//目的地获得这个卡牌
                     print("出牌==============");
                     string drop_cards = cardplayer.GetComponent<Image>().sprite.name;
-                    Destroy(bg);//卡牌销毁
+                    Destroy(bg.gameObject);//卡牌销毁
                     cards.Remove(cards[i]);//从牌库移除
                     UpdateShow();
                     // If the moved sprite is not a card, the slot is reset to the transparent

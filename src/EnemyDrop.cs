@@ -72,10 +72,9 @@ public class EnemyDrop : MonoBehaviour
         }
         else
         {
-            // Both texts must hold integers here; int.Parse throws on an empty or non-numeric
-            // text.
-            hptext = int.Parse(hp.text);//设置该卡牌的text
-            harmtext = int.Parse(harm.text);
+            // An empty text, as on a dead or empty slot, reads as 0.
+            int.TryParse(hp.text, out hptext);//设置该卡牌的text
+            int.TryParse(harm.text, out harmtext);
         }       
         //攻击状态
         switch (attackmode)

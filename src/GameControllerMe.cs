@@ -30,12 +30,14 @@ public class GameControllerMe : MonoBehaviour
     public GameState gameState;
 
     /// <summary>
-    /// Ends the current turn. It resets the timer, switches between "hero1" and "hero2" and counts
-    /// the round. onNewRound is invoked directly, and invoking an event with no subscribers throws.
+    /// Ends the current turn. It resets the timer and the rope, switches between "hero1" and "hero2"
+    /// and counts the round. onNewRound is invoked directly, and invoking an event with no
+    /// subscribers throws.
     /// </summary>
     public void TransFromPlay()
     {
         timer = 0;
+        wichpopImage.GetComponent<RectTransform>().sizeDelta = new Vector2(wichpopwidth, wichpopImage.GetComponent<RectTransform>().sizeDelta.y);
         if (CurrentHeroName == "hero1")
         {
             CurrentHeroName = "hero2";

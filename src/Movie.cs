@@ -20,6 +20,7 @@ public class Movie : MonoBehaviour
 
     bool isPlaying = true;
     RenderTexture movie;
+    Texture2D text;
     public VideoPlayer player;
 
     Image image;
@@ -62,13 +63,17 @@ public class Movie : MonoBehaviour
                 return;
             int width = player.targetTexture.width;
             int height = player.targetTexture.height;
-            Texture2D text = new Texture2D(width, height, TextureFormat.ARGB32, false);
-            // ReadPixels reads the render target that is active at this point. A new Texture2D and
-            // Sprite are made every frame.
+            // One Texture2D and Sprite are made on the first frame and refilled every frame after.
+            if (text == null)
+            {
+                text = new Texture2D(width, height, TextureFormat.ARGB32, false);
+                // The sprite pivot is at the bottom centre.
+                image.sprite = Sprite.Create(text, new Rect(0, 0, text.width, text.height), new Vector2(0.5f, 0));
+            }
+            // ReadPixels reads the active render target, so the video's target is made active.
+            RenderTexture.active = player.targetTexture;
             text.ReadPixels(new Rect(0, 0, width, height), 0, 0);
             text.Apply();
-            // The sprite pivot is at the bottom centre.
-            image.sprite = Sprite.Create(text, new Rect(0, 0, text.width, text.height), new Vector2(0.5f, 0));
         }
         if (Ui == UIMode.RawImage)
         {

@@ -10,8 +10,8 @@ public class cinmeraCon : MonoBehaviour
     private void Awake()
     {
         cam = cam.GetComponent<Camera>();
-        // Integer division: 1080 pixels gives 5 units, with the fraction dropped.
-        cam.orthographicSize = (Screen.height / 2) / 100;
+        // 1080 pixels gives 5.4 units.
+        cam.orthographicSize = (Screen.height / 2f) / 100;
         background = background.GetComponent<SpriteRenderer>(); 
         float Hight = cam.orthographicSize * 2;
         Vector2 cameraSize = new Vector2(cam.aspect * Hight, Hight);

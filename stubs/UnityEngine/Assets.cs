@@ -38,6 +38,9 @@ namespace UnityEngine
 
     public class RenderTexture : Texture
     {
+        /// <summary>The target that ReadPixels reads.</summary>
+        public static RenderTexture active { get; set; }
+
         public RenderTexture(int width, int height, int depth)
         {
             this.width = width;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -32,18 +33,24 @@ public class BattleTests
         Assert.Equal(0.5f, Play.Get<Image>("DesCard").canvasRenderer.GetAlpha(), 1);
         Play.Run("wait 1.1");
         Assert.Equal(0f, Play.Get<Image>("DesCard").canvasRenderer.GetAlpha());
+        Play.Get<DesController>("DesCard").Show("card_1_3_4");
+        Play.Run("wait 0.1");
+        Assert.Equal("4", Play.Text("DesCard/hp"));
+        Assert.Equal(face, Play.Sprite("most1"));
         Assert.Empty(Play.errors);
     }
 
-    [Fact]
-    public void PlayedCardFillsTheSlotAndPays()
+    [Theory]
+    [InlineData("card_2_2_3", "4/5")]
+    [InlineData("card_D_2_3", "3/5")]
+    public void PlayedCardFillsTheSlotAndPays(string face, string crystals)
     {
-        Play.Battle("card_2_2_3");
+        Play.Battle(face);
         int hand = Play.Count("MyCard");
         Play.Run("drag MyCard/0 most1");
-        Assert.Equal("card_2_2_3", Play.Sprite("most1"));
+        Assert.Equal(face, Play.Sprite("most1"));
         Assert.Equal(" 2/ 3", Play.Text("most1/attack") + "/" + Play.Text("most1/life"));
-        Assert.Equal("4/5", Play.Text("HeroStart/HeroCry"));
+        Assert.Equal(crystals, Play.Text("HeroStart/HeroCry"));
         Assert.Equal(hand - 1, Play.Count("MyCard"));
         Assert.Empty(Play.errors);
     }
@@ -65,15 +72,18 @@ public class BattleTests
         Assert.Empty(Play.errors);
     }
 
-    [Fact]
-    public void EndTurnLetsTheOpponentPlayAndThePlayerDraw()
+    [Theory]
+    [InlineData("card_1_2_2")]
+    [InlineData("card_D_2_2")]
+    public void EndTurnLetsTheOpponentPlayAndThePlayerDraw(string enemyFace)
     {
-        Play.Battle();
+        Play.Battle(enemyFace: enemyFace);
         Play.Run("drag MyCard/0 most1");
         int hand = Play.Count("MyCard");
         Play.Run("call Endbutton OnEndButton");
         Assert.Equal("对方回合", Play.Text("Endbutton/Text"));
-        Assert.Equal("card_1_2_2", Play.Sprite("enemymost1"));
+        Assert.Equal(enemyFace, Play.Sprite("enemymost1"));
+        Assert.Equal(Play.Get<EnemyCard>("EnemyCard").cards.Count, Play.Count("EnemyCard"));
         Assert.Equal(2, Play.Get<Hero2Crys>("EnemyState").useBlieNumber);
         Assert.True(Play.Get<FightDrop>("most1").enabled);
         Play.Run("wait 1.5");
@@ -98,7 +108,12 @@ public class BattleTests
         Play.Battle("card_2_2_3");
         Play.Run("call Endbutton OnEndButton", "wait 1.3", "drag MyCard/0 most1", "drag most1 enemymost1", "wait 0.1");
         Assert.Equal("2", Play.Text("enemymost1/lifes"));
-        Play.Run("call Endbutton OnEndButton", "wait 1.3", "drag most1 enemymost1", "wait 0.1");
+        Play.Run("call Endbutton OnEndButton", "wait 1.3");
+        PointerEventData hover = new PointerEventData { pointerDrag = Player.Find("most1") };
+        ExecuteEvents.Execute<IPointerEnterHandler>(Player.Find("enemymost1"), hover, (h, d) => h.OnPointerEnter(hover));
+        Play.Run("wait 0.1");
+        Assert.Equal("card_1_2_2 2  3", Play.Sprite("enemymost1") + " " + Play.Text("enemymost1/lifes") + " " + Play.Text("most1/life"));
+        Play.Run("drag most1 enemymost1", "wait 0.1");
         Assert.Equal(Dead, Play.Sprite("enemymost1"));
         Assert.Equal("", Play.Text("enemymost1/lifes"));
         Assert.Equal("1", Play.Text("most1/life"));
@@ -115,6 +130,32 @@ public class BattleTests
         Play.Run("drag MyCard/0 most1", "call Endbutton OnEndButton", "wait 1.3", "drag most1 enemymost1", "wait 0.1");
         Assert.Equal(mineAfter + " " + myLife, Play.Sprite("most1") + " " + Play.Text("most1/life"));
         Assert.Equal(theirsAfter + " " + theirLife, Play.Sprite("enemymost1") + " " + Play.Text("enemymost1/lifes"));
+        Assert.Empty(Play.errors);
+    }
+
+    [Theory]
+    [InlineData("enemymost1")]
+    [InlineData("enemymost2")]
+    [InlineData("EnemyHero")]
+    public void MinionKilledInTheOpponentsTurnDealsNothing(string target)
+    {
+        Play.Battle("card_1_1_1");
+        Play.Run("drag MyCard/0 most1", "call Endbutton OnEndButton", "wait 1.3");
+        // With this seed the opponent's first minion hits most1 in its next turn.
+        Random.InitState(1);
+        Play.Run("call Endbutton OnEndButton", "wait 1.3", "drag most1 " + target, "wait 0.1");
+        Assert.Equal(Dead, Play.Sprite("most1"));
+        Assert.Equal("1 2 30", Play.Text("enemymost1/lifes") + " " + Play.Text("enemymost2/lifes") + " " + Play.Text("EnemyHero/Text"));
+        Assert.Empty(Play.errors);
+    }
+
+    [Fact]
+    public void EnemySlotsHeldWithBlankStatsRunOn()
+    {
+        Play.Battle();
+        Play.Get<Dropfightenemy>("enemymost1").isBoo = true;
+        Play.Get<DropFightto>("enemymost2").isBoo = true;
+        Play.Run("wait 0.1");
         Assert.Empty(Play.errors);
     }
 

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 
 public class StartTests
@@ -37,17 +38,17 @@ public class StartTests
     public void BackgroundCoversWideAndTallScreens()
     {
         Play.Load("Start");
-        Assert.Equal(5, Play.Get<Camera>("Main Camera").orthographicSize);
-        Assert.Equal(0.926f, Player.Find("Background").transform.localScale.x, 3);
-        Assert.Equal(0.926f, Player.Find("BackgroundUI").transform.localScale.y, 3);
+        Assert.Equal(5.4f, Play.Get<Camera>("Main Camera").orthographicSize, 3);
+        Assert.Equal(1f, Player.Find("Background").transform.localScale.x, 3);
+        Assert.Equal(1f, Player.Find("BackgroundUI").transform.localScale.y, 3);
         Screen.width = 1080;
         Screen.height = 1920;
         try
         {
             Play.Load("Start");
-            Assert.Equal(9, Play.Get<Camera>("Main Camera").orthographicSize);
-            Assert.Equal(1.667f, Player.Find("Background").transform.localScale.x, 3);
-            Assert.Equal(1.667f, Player.Find("BackgroundUI").transform.localScale.y, 3);
+            Assert.Equal(9.6f, Play.Get<Camera>("Main Camera").orthographicSize, 3);
+            Assert.Equal(1.778f, Player.Find("Background").transform.localScale.x, 3);
+            Assert.Equal(1.778f, Player.Find("BackgroundUI").transform.localScale.y, 3);
         }
         finally
         {
@@ -83,6 +84,12 @@ public class StartTests
         Assert.True(Play.Shown("Panel"));
         Play.Run("wait 0.2");
         Assert.False(Play.Shown("Panel"));
+        Play.Load("Start");
+        Play.Run("wait 0.1");
+        PointerEventData press = new PointerEventData { position = new Vector2(1500, 300) };
+        ExecuteEvents.Execute<IPointerDownHandler>(Player.Find("Panel"), press, (h, d) => h.OnPointerDown(press));
+        Play.Run("wait 2.1");
+        Assert.True(Play.Shown("Panel"));
         Assert.Empty(Play.errors);
     }
 
