@@ -33,7 +33,8 @@ public class DesController : MonoBehaviour
     public void Show(string cardname)
     {
         gameObject.SetActive(true);
-        // The name goes on a copy of the shown sprite, so the asset that other Images share keeps its name.
+        // The name goes on a copy of the shown sprite, so the asset that other Images share keeps
+        // its name.
         Sprite shown = gameObject.GetComponent<Image>().sprite;
         gameObject.GetComponent<Image>().sprite = Sprite.Create(shown.texture, shown.rect, new Vector2(0.5f, 0.5f));
         gameObject.GetComponent<Image>().sprite.name = cardname;

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Drop target for an enemy card or the enemy hero: when one of the player's four minions is
-/// dragged over it, both sides trade damage and the dead side switches to the sprially sprite.
+/// dropped on it, both sides trade damage and the dead side switches to the sprially sprite.
 /// </summary>
 public class Dropfightenemy : MonoBehaviour, IDropHandler, IPointerExitHandler
 {
