@@ -105,7 +105,7 @@ public class EnableDrop : MonoBehaviour
         string mosts = this.gameObject.GetComponent<Image>().sprite.name;
         if (!mosts.Contains("card"))
         {
-            // Blanking the text here makes later int.Parse calls on life and harm throw.
+            // Blank texts here read as 0 where the drop handlers parse life and harm.
             attack.text = string.Empty;
             hp.text = string.Empty;
         }

@@ -98,7 +98,7 @@ public class Enabledrop2 : MonoBehaviour
         string mosts = this.gameObject.GetComponent<Image>().sprite.name;
         if (!mosts.Contains("card"))
         {
-            // Empty strings here make int.Parse on life and harm throw.
+            // Empty strings here read as 0 where the drop handlers parse life and harm.
             attack.text = string.Empty;
             hp.text = string.Empty;
         }
