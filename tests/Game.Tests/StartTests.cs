@@ -75,7 +75,7 @@ public class StartTests
     }
 
     [Fact]
-    public void PanelFollowsThePointerAndGoesTwoSecondsAfterThePress()
+    public void PanelFollowsThePointerAndGoesTwoSecondsAfterTheDrag()
     {
         Play.Load("Start");
         Play.Run("drag Panel hero");
