@@ -85,10 +85,9 @@ public class EnableDrop : MonoBehaviour
                 break;
             //这个随从可以战斗了，拖动会被禁止
             case Cardplay.Fightun:
-                // In the Fightun state both components stay enabled, so dragging is not actually
-                // turned off here.
+                // A living minion's slot takes no dropped card; a dead one's is open again.
                 this.gameObject.GetComponent<FightDrop>().enabled = true;
-                this.gameObject.GetComponent<Drop_du>().enabled = true;
+                this.gameObject.GetComponent<Drop_du>().enabled = !this.gameObject.GetComponent<Image>().sprite.name.Contains("card");
                 break;
 
             case Cardplay.Endplayer:

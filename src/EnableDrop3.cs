@@ -41,8 +41,9 @@ public class EnableDrop3 : MonoBehaviour
         harm = attack.text;
         life = hp.text;
 
-        // Dropfalse leaves only Drop_du on, Fightun turns on both, Endplayer turns both off. This
-        // runs every frame, so setting gamecard is enough.
+        // Dropfalse leaves only Drop_du on, Fightun turns on FightDrop and keeps Drop_du on only
+        // for an empty or dead slot, Endplayer turns both off. This runs every frame, so setting
+        // gamecard is enough.
         switch (gamecard)
         {
             case Cardplay.Dropfalse:
@@ -51,7 +52,7 @@ public class EnableDrop3 : MonoBehaviour
                 break;
             case Cardplay.Fightun:
                 this.gameObject.GetComponent<FightDrop>().enabled = true;
-                this.gameObject.GetComponent<Drop_du>().enabled = true;
+                this.gameObject.GetComponent<Drop_du>().enabled = !this.gameObject.GetComponent<Image>().sprite.name.Contains("card");
                 break;
             case Cardplay.Endplayer:
                 this.gameObject.GetComponent<FightDrop>().enabled = false;

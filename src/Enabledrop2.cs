@@ -79,9 +79,9 @@ public class Enabledrop2 : MonoBehaviour
                 break;
             //这个随从可以战斗了，拖动会被禁止
             case Cardplay.Fightun:
-                // Fightun enables both FightDrop and Drop_du.
+                // Fightun enables FightDrop, and Drop_du only for an empty or dead slot.
                 this.gameObject.GetComponent<FightDrop>().enabled = true;
-                this.gameObject.GetComponent<Drop_du>().enabled = true;
+                this.gameObject.GetComponent<Drop_du>().enabled = !this.gameObject.GetComponent<Image>().sprite.name.Contains("card");
                 break;
 
             case Cardplay.Endplayer:

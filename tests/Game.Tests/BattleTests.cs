@@ -86,6 +86,7 @@ public class BattleTests
         Assert.Equal(Play.Get<EnemyCard>("EnemyCard").cards.Count, Play.Count("EnemyCard"));
         Assert.Equal(2, Play.Get<Hero2Crys>("EnemyState").useBlieNumber);
         Assert.True(Play.Get<FightDrop>("most1").enabled);
+        Assert.False(Play.Get<Drop_du>("most1").enabled);
         Play.Run("wait 1.5");
         Assert.Equal("结束回合", Play.Text("Endbutton/Text"));
         Assert.Equal(hand + 2, Play.Count("MyCard"));
@@ -143,7 +144,9 @@ public class BattleTests
         Play.Run("drag MyCard/0 most1", "call Endbutton OnEndButton", "wait 1.3");
         // With this seed the opponent's first minion hits most1 in its next turn.
         Random.InitState(1);
-        Play.Run("call Endbutton OnEndButton", "wait 1.3", "drag most1 " + target, "wait 0.1");
+        Play.Run("call Endbutton OnEndButton", "wait 1.3");
+        Assert.True(Play.Get<Drop_du>("most1").enabled);
+        Play.Run("drag most1 " + target, "wait 0.1");
         Assert.Equal(Dead, Play.Sprite("most1"));
         Assert.Equal("1 2 30", Play.Text("enemymost1/lifes") + " " + Play.Text("enemymost2/lifes") + " " + Play.Text("EnemyHero/Text"));
         Assert.Empty(Play.errors);
