@@ -10,8 +10,8 @@ public class AutoPiver : MonoBehaviour
         cam = cam.GetComponent<Camera>();
         // A 1080-pixel-high screen gives 540 / 100 = 5.4 units.
         cam.orthographicSize = (Screen.height / 2f) / 100;
-        float Hight = cam.orthographicSize * 2;
-        Vector2 cameraSize = new Vector2(cam.aspect * Hight, Hight);
+        float height = cam.orthographicSize * 2;
+        Vector2 cameraSize = new Vector2(cam.aspect * height, height);
         Vector2 spriteSize = background.sprite.bounds.size;
         Vector2 backgroundScale = transform.localScale;
         // Scales by the longer camera side so the background covers that whole dimension.

@@ -51,8 +51,8 @@ public class CardChange : MonoBehaviour
             else
             {
                 // Linear fade: with showtime 2 and showTimmer 0.5, alpha is (2 - 0.5) / 2 = 0.75.
-                float alpthav = (showtime - showTimmer) / showtime;
-                setumei.GetComponent<Image>().CrossFadeAlpha(alpthav, 0f, false);
+                float alpha = (showtime - showTimmer) / showtime;
+                setumei.GetComponent<Image>().CrossFadeAlpha(alpha, 0f, false);
             }
         } 
        if(isTransForing == true)

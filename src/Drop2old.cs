@@ -9,7 +9,7 @@ using UnityEngine.UI;
 public class Drop2old : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
 {
     private Canvas cavs;
-    private GameObject m_draggind;
+    private GameObject m_draggingIcon;
     private RectTransform m_draggingplane;
     private GameObject cards;
     private GameObject mycard;
@@ -51,18 +51,18 @@ public class Drop2old : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
 
     public void OnBeginDrag(PointerEventData eventData)
     {
-        m_draggind = new GameObject("icon");//重新移动一个图片
-        m_draggind.transform.SetParent(cavs.transform, false);
-        m_draggind.transform.SetAsLastSibling();////设置在最上级的
-        Image image = m_draggind.AddComponent<Image>();
-        CanvasGroup canvasGroup = m_draggind.AddComponent<CanvasGroup>();
+        m_draggingIcon = new GameObject("icon");//重新移动一个图片
+        m_draggingIcon.transform.SetParent(cavs.transform, false);
+        m_draggingIcon.transform.SetAsLastSibling();////设置在最上级的
+        Image image = m_draggingIcon.AddComponent<Image>();
+        CanvasGroup canvasGroup = m_draggingIcon.AddComponent<CanvasGroup>();
         // Turning off raycasts on the copy lets the drop target underneath get the pointer events.
         canvasGroup.blocksRaycasts = false;//防止从当前的图片投射,防止拖动的时候射线会撞到自己
         image.sprite = GetComponent<Image>().sprite;//添加组件实现克隆功能
-        if (m_draggind != null)
+        if (m_draggingIcon != null)
         {
 
-            RectTransform rect = m_draggind.GetComponent<RectTransform>();
+            RectTransform rect = m_draggingIcon.GetComponent<RectTransform>();
             Vector3 worldpoint;
             if (RectTransformUtility.ScreenPointToWorldPointInRectangle(m_draggingplane, eventData.position, eventData.pressEventCamera, out worldpoint))
             {
@@ -79,9 +79,9 @@ public class Drop2old : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
         events = eventData.pointerDrag;
         initProcit();
 
-        if (m_draggind != null)//示一直在跟着摄像机视角发送变化
+        if (m_draggingIcon != null)//示一直在跟着摄像机视角发送变化
         {
-            RectTransform rect = m_draggind.GetComponent<RectTransform>();
+            RectTransform rect = m_draggingIcon.GetComponent<RectTransform>();
             Vector3 worldpoint;
             if (RectTransformUtility.ScreenPointToWorldPointInRectangle(m_draggingplane, eventData.position, eventData.pressEventCamera, out worldpoint))
             {
@@ -94,11 +94,11 @@ public class Drop2old : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
 
     public void OnEndDrag(PointerEventData eventData)
     {
-        if (m_draggind != null)
+        if (m_draggingIcon != null)
         {
             // The copy is removed when the drag ends; Drop_du may also destroy it by name when a
             // drop succeeds.
-            Destroy(m_draggind);
+            Destroy(m_draggingIcon);
         }
 
     }

@@ -56,14 +56,14 @@ public class DropFightto : MonoBehaviour, IDropHandler, IPointerExitHandler
     public GameObject Playermost4;
     public void OnDrop(PointerEventData eventData)
     {
-        GameObject draggedObjewct = eventData.pointerDrag;
-        if (draggedObjewct == null)
+        GameObject draggedObject = eventData.pointerDrag;
+        if (draggedObject == null)
         {
             return;
         }
 
        
-        Image g = draggedObjewct.GetComponent<Image>();
+        Image g = draggedObject.GetComponent<Image>();
 
         if (g == null)
         {
@@ -79,9 +79,9 @@ public class DropFightto : MonoBehaviour, IDropHandler, IPointerExitHandler
     /// <param name="eventData"></param>
     public void OnPointerEnter(PointerEventData eventData)
     {
-        GameObject draggedObjewct = eventData.pointerDrag;
+        GameObject draggedObject = eventData.pointerDrag;
 
-        if (draggedObjewct == null)
+        if (draggedObject == null)
         {
             return;
         }
@@ -90,7 +90,7 @@ public class DropFightto : MonoBehaviour, IDropHandler, IPointerExitHandler
         string wan3 = "most3";
         string wan4 = "most4";
 
-        string objectname = draggedObjewct.name;
+        string objectname = draggedObject.name;
         // A sprite name containing "card" means a live card; any other sprite takes the 100
         // marker, and the exchange is skipped.
         string enemyrole = this.gameObject.GetComponent<Image>().sprite.name;
@@ -119,8 +119,8 @@ public class DropFightto : MonoBehaviour, IDropHandler, IPointerExitHandler
             if (cardharm != 100)
             {
                 // Empty text on a dead card reads as 0.
-                int.TryParse(draggedObjewct.GetComponent<EnableDrop>().harm, out playerharm);
-                int.TryParse(draggedObjewct.GetComponent<EnableDrop>().life, out playerhp);
+                int.TryParse(draggedObject.GetComponent<EnableDrop>().harm, out playerharm);
+                int.TryParse(draggedObject.GetComponent<EnableDrop>().life, out playerhp);
                 // Equal values count as death: 4 health against attack 4.
                 if (cardlife <= playerharm)
                 {
@@ -136,7 +136,7 @@ public class DropFightto : MonoBehaviour, IDropHandler, IPointerExitHandler
                 //换图，让它死
                 if (playerhp <= cardharm)
                 {
-                    draggedObjewct.GetComponent<Image>().sprite = sprially;
+                    draggedObject.GetComponent<Image>().sprite = sprially;
 
                 }
                 else
@@ -150,10 +150,10 @@ public class DropFightto : MonoBehaviour, IDropHandler, IPointerExitHandler
 
                     if (playerhps <= 0)
                     {
-                        draggedObjewct.GetComponent<Image>().sprite = sprially;
+                        draggedObject.GetComponent<Image>().sprite = sprially;
                     }
                     //敌人起来重新赋值
-                    draggedObjewct.GetComponent<EnableDrop>().playerhps = playerhps;
+                    draggedObject.GetComponent<EnableDrop>().playerhps = playerhps;
                 }
             }
 
@@ -176,8 +176,8 @@ public class DropFightto : MonoBehaviour, IDropHandler, IPointerExitHandler
             EnableDrop3.enable3.gamecard = EnableDrop3.Cardplay.Dropfalse;
             if (cardharm != 100)
             {
-                int.TryParse(draggedObjewct.GetComponent<EnableDrop3>().harm, out playerharm);
-                int.TryParse(draggedObjewct.GetComponent<EnableDrop3>().life, out playerhp);
+                int.TryParse(draggedObject.GetComponent<EnableDrop3>().harm, out playerharm);
+                int.TryParse(draggedObject.GetComponent<EnableDrop3>().life, out playerhp);
                 if (cardlife <= playerharm)
                 {
                     Enemlattack._dame2.attackmode = Enemlattack.daMeJi.damejideath;
@@ -192,7 +192,7 @@ public class DropFightto : MonoBehaviour, IDropHandler, IPointerExitHandler
                 //换图，让它死
                 if (playerhp <= cardharm)
                 {
-                    draggedObjewct.GetComponent<Image>().sprite = sprially;
+                    draggedObject.GetComponent<Image>().sprite = sprially;
 
                 }
                 else
@@ -206,11 +206,11 @@ public class DropFightto : MonoBehaviour, IDropHandler, IPointerExitHandler
 
                     if (playerhps <= 0)
                     {
-                        draggedObjewct.GetComponent<Image>().sprite = sprially;
+                        draggedObject.GetComponent<Image>().sprite = sprially;
 
                     }
                     //敌人起来重新赋值
-                    draggedObjewct.GetComponent<EnableDrop3>().playerhps = playerhps;
+                    draggedObject.GetComponent<EnableDrop3>().playerhps = playerhps;
 
                 }
 
@@ -237,8 +237,8 @@ public class DropFightto : MonoBehaviour, IDropHandler, IPointerExitHandler
             Enabledrop2.enable2.gamecard = Enabledrop2.Cardplay.Dropfalse;
             if (cardharm != 100)
             {
-                int.TryParse(draggedObjewct.GetComponent<Enabledrop2>().harm, out playerharm);
-                int.TryParse(draggedObjewct.GetComponent<Enabledrop2>().life, out playerhp);
+                int.TryParse(draggedObject.GetComponent<Enabledrop2>().harm, out playerharm);
+                int.TryParse(draggedObject.GetComponent<Enabledrop2>().life, out playerhp);
                 if (cardlife <= playerharm)
                 {
                     Enemlattack._dame2.attackmode = Enemlattack.daMeJi.damejideath;
@@ -253,7 +253,7 @@ public class DropFightto : MonoBehaviour, IDropHandler, IPointerExitHandler
                 //换图，让它死
                 if (playerhp <= cardharm)
                 {
-                    draggedObjewct.GetComponent<Image>().sprite = sprially;
+                    draggedObject.GetComponent<Image>().sprite = sprially;
 
                 }
                 else
@@ -267,10 +267,10 @@ public class DropFightto : MonoBehaviour, IDropHandler, IPointerExitHandler
 
                     if (playerhps <= 0)
                     {
-                        draggedObjewct.GetComponent<Image>().sprite = sprially;
+                        draggedObject.GetComponent<Image>().sprite = sprially;
                     }
                     //敌人起来重新赋值
-                    draggedObjewct.GetComponent<Enabledrop2>().playerhps = playerhps;
+                    draggedObject.GetComponent<Enabledrop2>().playerhps = playerhps;
 
                 }
 
@@ -294,8 +294,8 @@ public class DropFightto : MonoBehaviour, IDropHandler, IPointerExitHandler
             EnableDrop4.enable4.gamecard = EnableDrop4.Cardplay.Dropfalse;
             if (cardharm != 100)
             {
-                int.TryParse(draggedObjewct.GetComponent<EnableDrop4>().harm, out playerharm);
-                int.TryParse(draggedObjewct.GetComponent<EnableDrop4>().life, out playerhp);
+                int.TryParse(draggedObject.GetComponent<EnableDrop4>().harm, out playerharm);
+                int.TryParse(draggedObject.GetComponent<EnableDrop4>().life, out playerhp);
                 if (cardlife <= playerharm)
                 {
                     Enemlattack._dame2.attackmode = Enemlattack.daMeJi.damejideath;
@@ -310,7 +310,7 @@ public class DropFightto : MonoBehaviour, IDropHandler, IPointerExitHandler
                 //换图，让它死
                 if (playerhp <= cardharm)
                 {
-                    draggedObjewct.GetComponent<Image>().sprite = sprially;
+                    draggedObject.GetComponent<Image>().sprite = sprially;
 
                 }
                 else
@@ -324,11 +324,11 @@ public class DropFightto : MonoBehaviour, IDropHandler, IPointerExitHandler
 
                     if (playerhps <= 0)
                     {
-                        draggedObjewct.GetComponent<Image>().sprite = sprially;
+                        draggedObject.GetComponent<Image>().sprite = sprially;
 
                     }
                     //敌人起来重新赋值
-                    draggedObjewct.GetComponent<EnableDrop4>().playerhps = playerhps;
+                    draggedObject.GetComponent<EnableDrop4>().playerhps = playerhps;
 
                 }
 
@@ -537,8 +537,8 @@ public class DropFightto : MonoBehaviour, IDropHandler, IPointerExitHandler
     }
     public void OnPointerExit(PointerEventData eventData)
     {
-        GameObject draggedObjewct = eventData.pointerDrag;
-        if (draggedObjewct == null)
+        GameObject draggedObject = eventData.pointerDrag;
+        if (draggedObject == null)
         {
             return;
         }

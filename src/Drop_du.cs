@@ -22,7 +22,7 @@ public class Drop_du : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoint
     private GameObject messageText;//提示信息
     private Text tes;
     private float times;
-    private bool isSuess = false;
+    private bool isSuccess = false;
     public bool Isreseat;
     private GameObject endtang;
     private bool ismytang;//判断在是我的时候才能执行
@@ -54,7 +54,7 @@ public class Drop_du : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoint
         // A slot whose sprite already holds a card name is taken.
         if (spriteName.Contains("card"))
         {
-            // isSuess keeps its value from the last drop here, so an earlier success still lets
+            // isSuccess keeps its value from the last drop here, so an earlier success still lets
             // the code below run.
             Messagea("你不能在召唤更多的随从了了");
             print("不用消耗水晶");
@@ -62,13 +62,13 @@ public class Drop_du : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoint
         else
         {
             // Hero1Start decides whether there are enough crystals and deducts them.
-            isSuess = hero1.GetComponent<Hero1Start>().GetCryStal(needCrystel);//水晶的总数量
+            isSuccess = hero1.GetComponent<Hero1Start>().GetCryStal(needCrystel);//水晶的总数量
         }
         print("牌的水晶多少"+ needCrystel);
         cardChangeCon.GetComponent<CardChange>().touchbutton(obj);//点击解释
-        if (isSuess == true)
+        if (isSuccess == true)
         {
-            // Checked again, so even a true isSuess never overwrites a filled slot.
+            // Checked again, so even a true isSuccess never overwrites a filled slot.
             if (GetComponent<Image>().sprite.name.Contains("card") == false)
             {
                 GetComponent<Image>().sprite = obj.GetComponent<Image>().sprite;

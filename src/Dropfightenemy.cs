@@ -57,13 +57,13 @@ public class Dropfightenemy : MonoBehaviour, IDropHandler, IPointerExitHandler
     /// </summary>
     public void OnDrop(PointerEventData eventData)
     {
-        GameObject draggedObjewct = eventData.pointerDrag;
-        if (draggedObjewct == null)
+        GameObject draggedObject = eventData.pointerDrag;
+        if (draggedObject == null)
         {
             return;
         }
 
-        Image g = draggedObjewct.GetComponent<Image>();
+        Image g = draggedObject.GetComponent<Image>();
 
         if (g == null)
         {
@@ -80,9 +80,9 @@ public class Dropfightenemy : MonoBehaviour, IDropHandler, IPointerExitHandler
     /// <param name="eventData"></param>
     public void OnPointerEnter(PointerEventData eventData)
     {
-        GameObject draggedObjewct = eventData.pointerDrag;
+        GameObject draggedObject = eventData.pointerDrag;
 
-        if (draggedObjewct == null)
+        if (draggedObject == null)
         {
             return;
         }
@@ -90,7 +90,7 @@ public class Dropfightenemy : MonoBehaviour, IDropHandler, IPointerExitHandler
         string wan2 = "most2";
         string wan3 = "most3";
         string wan4 = "most4";
-        string objectname = draggedObjewct.name;
+        string objectname = draggedObject.name;
         // The sprite name decides the target type: a name containing "card" is a live enemy card,
         // any other sprite is the hero or a dead card.
         string enemyrole = this.gameObject.GetComponent<Image>().sprite.name;
@@ -119,8 +119,8 @@ public class Dropfightenemy : MonoBehaviour, IDropHandler, IPointerExitHandler
             if (cardharm != 100)
             {
                 // A dead minion's empty text reads as 0, so it deals no damage.
-                int.TryParse(draggedObjewct.GetComponent<EnableDrop>().harm, out playerharm);
-                int.TryParse(draggedObjewct.GetComponent<EnableDrop>().life, out playerhp);
+                int.TryParse(draggedObject.GetComponent<EnableDrop>().harm, out playerharm);
+                int.TryParse(draggedObject.GetComponent<EnableDrop>().life, out playerhp);
               
                 // An attack equal to the remaining health kills: 3 health against attack 3 is
                 // death, against attack 2 it leaves 1.
@@ -142,7 +142,7 @@ public class Dropfightenemy : MonoBehaviour, IDropHandler, IPointerExitHandler
                 //换图，让它死
                 if (playerhp <= cardharm)
                 {
-                    draggedObjewct.GetComponent<Image>().sprite = sprially;
+                    draggedObject.GetComponent<Image>().sprite = sprially;
 
                 }
                 else
@@ -158,10 +158,10 @@ public class Dropfightenemy : MonoBehaviour, IDropHandler, IPointerExitHandler
                     // <= cardharm; the result is always above 0 here.
                     if (playerhps <= 0)
                     {
-                        draggedObjewct.GetComponent<Image>().sprite = sprially;
+                        draggedObject.GetComponent<Image>().sprite = sprially;
                     }
                     //敌人起来重新赋值
-                    draggedObjewct.GetComponent<EnableDrop>().playerhps = playerhps;
+                    draggedObject.GetComponent<EnableDrop>().playerhps = playerhps;
 
                 }
 
@@ -188,8 +188,8 @@ public class Dropfightenemy : MonoBehaviour, IDropHandler, IPointerExitHandler
             EnableDrop3.enable3.gamecard = EnableDrop3.Cardplay.Dropfalse;
             if (cardharm != 100)
             {
-                int.TryParse(draggedObjewct.GetComponent<EnableDrop3>().harm, out playerharm);
-                int.TryParse(draggedObjewct.GetComponent<EnableDrop3>().life, out playerhp);
+                int.TryParse(draggedObject.GetComponent<EnableDrop3>().harm, out playerharm);
+                int.TryParse(draggedObject.GetComponent<EnableDrop3>().life, out playerhp);
 
                 if (cardlife <= playerharm)
                 {
@@ -207,7 +207,7 @@ public class Dropfightenemy : MonoBehaviour, IDropHandler, IPointerExitHandler
                 //换图，让它死
                 if (playerhp <= cardharm)
                 {
-                    draggedObjewct.GetComponent<Image>().sprite = sprially;
+                    draggedObject.GetComponent<Image>().sprite = sprially;
 
                 }
                 else
@@ -221,11 +221,11 @@ public class Dropfightenemy : MonoBehaviour, IDropHandler, IPointerExitHandler
 
                     if (playerhps <= 0)
                     {
-                        draggedObjewct.GetComponent<Image>().sprite = sprially;
+                        draggedObject.GetComponent<Image>().sprite = sprially;
 
                     }
                     //敌人起来重新赋值
-                    draggedObjewct.GetComponent<EnableDrop3>().playerhps = playerhps;
+                    draggedObject.GetComponent<EnableDrop3>().playerhps = playerhps;
 
                 }
 
@@ -253,8 +253,8 @@ public class Dropfightenemy : MonoBehaviour, IDropHandler, IPointerExitHandler
             Enabledrop2.enable2.gamecard = Enabledrop2.Cardplay.Dropfalse;
             if (cardharm != 100)
             {
-                int.TryParse(draggedObjewct.GetComponent<Enabledrop2>().harm, out playerharm);
-                int.TryParse(draggedObjewct.GetComponent<Enabledrop2>().life, out playerhp);
+                int.TryParse(draggedObject.GetComponent<Enabledrop2>().harm, out playerharm);
+                int.TryParse(draggedObject.GetComponent<Enabledrop2>().life, out playerhp);
 
                 if (cardlife <= playerharm)
                 {
@@ -272,7 +272,7 @@ public class Dropfightenemy : MonoBehaviour, IDropHandler, IPointerExitHandler
                 //换图，让它死
                 if (playerhp <= cardharm)
                 {
-                    draggedObjewct.GetComponent<Image>().sprite = sprially;
+                    draggedObject.GetComponent<Image>().sprite = sprially;
 
                 }
                 else
@@ -286,10 +286,10 @@ public class Dropfightenemy : MonoBehaviour, IDropHandler, IPointerExitHandler
 
                     if (playerhps <= 0)
                     {
-                        draggedObjewct.GetComponent<Image>().sprite = sprially;
+                        draggedObject.GetComponent<Image>().sprite = sprially;
                     }
                     //敌人起来重新赋值
-                    draggedObjewct.GetComponent<Enabledrop2>().playerhps = playerhps;
+                    draggedObject.GetComponent<Enabledrop2>().playerhps = playerhps;
 
                 }
 
@@ -315,8 +315,8 @@ public class Dropfightenemy : MonoBehaviour, IDropHandler, IPointerExitHandler
             EnableDrop4.enable4.gamecard = EnableDrop4.Cardplay.Dropfalse;
             if (cardharm != 100)
             {
-                int.TryParse(draggedObjewct.GetComponent<EnableDrop4>().harm, out playerharm);
-                int.TryParse(draggedObjewct.GetComponent<EnableDrop4>().life, out playerhp);
+                int.TryParse(draggedObject.GetComponent<EnableDrop4>().harm, out playerharm);
+                int.TryParse(draggedObject.GetComponent<EnableDrop4>().life, out playerhp);
 
                 if (cardlife <= playerharm)
                 {
@@ -334,7 +334,7 @@ public class Dropfightenemy : MonoBehaviour, IDropHandler, IPointerExitHandler
                 //换图，让它死
                 if (playerhp <= cardharm)
                 {
-                    draggedObjewct.GetComponent<Image>().sprite = sprially;
+                    draggedObject.GetComponent<Image>().sprite = sprially;
 
                 }
                 else
@@ -348,11 +348,11 @@ public class Dropfightenemy : MonoBehaviour, IDropHandler, IPointerExitHandler
 
                     if (playerhps <= 0)
                     {
-                        draggedObjewct.GetComponent<Image>().sprite = sprially;
+                        draggedObject.GetComponent<Image>().sprite = sprially;
 
                     }
                     //敌人起来重新赋值
-                    draggedObjewct.GetComponent<EnableDrop4>().playerhps = playerhps;
+                    draggedObject.GetComponent<EnableDrop4>().playerhps = playerhps;
 
                 }
 
@@ -570,8 +570,8 @@ public class Dropfightenemy : MonoBehaviour, IDropHandler, IPointerExitHandler
     /// </summary>
     public void OnPointerExit(PointerEventData eventData)
     {
-        GameObject draggedObjewct = eventData.pointerDrag;
-        if (draggedObjewct == null)
+        GameObject draggedObject = eventData.pointerDrag;
+        if (draggedObject == null)
         {
             return;
         }

@@ -13,7 +13,7 @@ public class FightDrop : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
     /// pointer positions are projected onto.
     /// </summary>
     public Canvas cavs;
-    private GameObject m_draggind;
+    private GameObject m_draggingIcon;
     private RectTransform m_draggingplane;//拖拽的平面
     public string life;
     public string harm;
@@ -34,25 +34,25 @@ public class FightDrop : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
     public void OnBeginDrag(PointerEventData eventData)//IBegin...接口一开始拖拽（光标进入对象的时候
     {
         Debug.Log("拖动开始事件:" + eventData.position);
-        m_draggind = new GameObject("icon");
+        m_draggingIcon = new GameObject("icon");
 
-        m_draggind.transform.SetParent(cavs.transform, false);
+        m_draggingIcon.transform.SetParent(cavs.transform, false);
         // As the last sibling, the icon draws above the other canvas children.
-        m_draggind.transform.SetAsLastSibling();//父物体下的第几位
+        m_draggingIcon.transform.SetAsLastSibling();//父物体下的第几位
 
-        Image imagr = m_draggind.AddComponent<Image>();
+        Image image = m_draggingIcon.AddComponent<Image>();
 
-        CanvasGroup cg = m_draggind.AddComponent<CanvasGroup>();
+        CanvasGroup cg = m_draggingIcon.AddComponent<CanvasGroup>();
         // The icon sits under the pointer, so it must not block raycasts, or it would hide the
         // drop target.
         cg.blocksRaycasts = false;//避免射线遮挡
 
         // The icon only copies the slot's sprite; the slot itself stays in place.
-        imagr.sprite = GetComponent<Image>().sprite;
+        image.sprite = GetComponent<Image>().sprite;
         print("拖动我方随从");
-        if (m_draggind != null)
+        if (m_draggingIcon != null)
         {
-            RectTransform draggingRT = m_draggind.GetComponent<RectTransform>();
+            RectTransform draggingRT = m_draggingIcon.GetComponent<RectTransform>();
 
             Vector3 globalmousePos;
             // If the projection fails, the icon keeps its previous position.
@@ -66,9 +66,9 @@ public class FightDrop : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
 
     public void OnDrag(PointerEventData eventData)
     {
-        if (m_draggind != null)
+        if (m_draggingIcon != null)
         {
-            RectTransform draggingRT = m_draggind.GetComponent<RectTransform>();
+            RectTransform draggingRT = m_draggingIcon.GetComponent<RectTransform>();
             Vector3 globalmousePos;
             if (RectTransformUtility.ScreenPointToWorldPointInRectangle(m_draggingplane, eventData.position, eventData.pressEventCamera, out globalmousePos))
             {
@@ -82,11 +82,11 @@ public class FightDrop : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
     {
 
         Debug.Log("拖完事件" + eventData.position);
-        if (m_draggind != null)
+        if (m_draggingIcon != null)
         {
             // The icon lives only for the drag and is destroyed at drag end, whatever it was
             // dropped on.
-            Destroy(m_draggind);
+            Destroy(m_draggingIcon);
         }
 
     }

@@ -9,7 +9,7 @@ using UnityEngine.EventSystems;
 public class FightHero : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
 {
     public Canvas cavs;
-    GameObject m_draggind;
+    GameObject m_draggingIcon;
     RectTransform m_draggingplane;
     // Start is called before the first frame update
     void Start()
@@ -27,19 +27,19 @@ public class FightHero : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
 
     public void OnBeginDrag(PointerEventData eventData)
     {
-        m_draggind = new GameObject("icon");
-        m_draggind.transform.SetParent(cavs.transform, false);
+        m_draggingIcon = new GameObject("icon");
+        m_draggingIcon.transform.SetParent(cavs.transform, false);
         // As the last sibling, the icon draws on top of the other canvas children.
-        m_draggind.transform.SetAsLastSibling();
-        Image lmage = m_draggind.AddComponent<Image>();
-        CanvasGroup lcavs = m_draggind.AddComponent<CanvasGroup>();
+        m_draggingIcon.transform.SetAsLastSibling();
+        Image image = m_draggingIcon.AddComponent<Image>();
+        CanvasGroup canvasGroup = m_draggingIcon.AddComponent<CanvasGroup>();
         // The icon must not block raycasts, so targets under the pointer still receive drop
         // events.
-        lcavs.blocksRaycasts = false;
-        lmage.sprite = this.GetComponent<Image>().sprite;
-        if (m_draggind != null)
+        canvasGroup.blocksRaycasts = false;
+        image.sprite = this.GetComponent<Image>().sprite;
+        if (m_draggingIcon != null)
         {
-            RectTransform dragrect = m_draggind.GetComponent<RectTransform>();
+            RectTransform dragrect = m_draggingIcon.GetComponent<RectTransform>();
             Vector3 worldp;
             // If the projection misses the plane, the icon keeps its last position.
             if (RectTransformUtility.ScreenPointToWorldPointInRectangle(m_draggingplane, eventData.position, eventData.pressEventCamera, out worldp))
@@ -52,9 +52,9 @@ public class FightHero : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
 
     public void OnDrag(PointerEventData eventData)
     {
-        if (m_draggind != null)
+        if (m_draggingIcon != null)
         {
-            RectTransform dragrect = m_draggind.GetComponent<RectTransform>();
+            RectTransform dragrect = m_draggingIcon.GetComponent<RectTransform>();
             Vector3 worldp;
             if (RectTransformUtility.ScreenPointToWorldPointInRectangle(m_draggingplane, eventData.position, eventData.pressEventCamera, out worldp))
             {
@@ -66,9 +66,9 @@ public class FightHero : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
 
     public void OnEndDrag(PointerEventData eventData)
     {
-        if (m_draggind != null)
+        if (m_draggingIcon != null)
         {
-            Destroy(m_draggind);
+            Destroy(m_draggingIcon);
         }
     }
 }

@@ -11,7 +11,7 @@ public class Hero : MonoBehaviour
     protected PlayName aplay;
 
     //主角我们英雄的血量
-    private int hpCound = 30;
+    private int hpCount = 30;
     public int maxHp = 30;
     public int minHp;
 
@@ -32,13 +32,13 @@ public class Hero : MonoBehaviour
     /// </summary>
     public void TakeDamage(int damage)
     {
-        hpCound -= damage;
+        hpCount -= damage;
 
-        if (hpCound <= minHp)
+        if (hpCount <= minHp)
         {
 
         }
-        hplabel.text = hpCound + string.Empty;
+        hplabel.text = hpCount + string.Empty;
     }
 
     // Update is called once per frame

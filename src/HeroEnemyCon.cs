@@ -12,7 +12,7 @@ public class HeroEnemyCon : MonoBehaviour
     // Start is called before the first frame update
 
     //主角我们英雄的血量
-    private int hpCound = 30;
+    private int hpCount = 30;
     public int maxHp = 30;
     public int minHp;
     private Text hplabel;
@@ -42,24 +42,24 @@ public class HeroEnemyCon : MonoBehaviour
     }
     public void TakeDamage(int damage)
     {
-        hpCound -= damage;
+        hpCount -= damage;
       
-        if (hpCound <= minHp)
+        if (hpCount <= minHp)
         {
            
         }
-        hplabel.text = hpCound + string.Empty;
+        hplabel.text = hpCount + string.Empty;
     }
     /// <summary>
     /// Healing is clamped at maxHp, so 29 + 5 gives 30. Damage has no lower clamp.
     /// </summary>
     public void PlusHp(int hp)
     {
-        hpCound += hp;
-        if (hpCound >= maxHp)
+        hpCount += hp;
+        if (hpCount >= maxHp)
         {
-            hpCound = maxHp;
+            hpCount = maxHp;
         }
-        hplabel.text = hpCound + string.Empty;
+        hplabel.text = hpCount + string.Empty;
     }
 }

@@ -27,7 +27,7 @@ public class HeroMeCon : MonoBehaviour
 
 
     //主角我们英雄的血量
-    private int hpCound =30;
+    private int hpCount =30;
     public int maxHp = 30;
     public int minHp;
     private Text hplabel;
@@ -37,13 +37,13 @@ public class HeroMeCon : MonoBehaviour
     /// </summary>
     public void TakeDamage(int damage)
     {
-        hpCound -= damage;
+        hpCount -= damage;
 
-        if (hpCound <= minHp)
+        if (hpCount <= minHp)
         {
 
         }
-        hplabel.text =  hpCound+string.Empty;
+        hplabel.text =  hpCount+string.Empty;
     }
     
     /// <summary>
@@ -51,12 +51,12 @@ public class HeroMeCon : MonoBehaviour
     /// </summary>
     public void PlusHp(int hp)
     {
-        hpCound += hp;
-        if (hpCound>=maxHp)
+        hpCount += hp;
+        if (hpCount>=maxHp)
         {
-            hpCound = maxHp;
+            hpCount = maxHp;
         }
-        hplabel.text = hpCound + string.Empty;
+        hplabel.text = hpCount + string.Empty;
     }
 
     // Update is called once per frame

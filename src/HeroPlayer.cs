@@ -24,9 +24,9 @@ public class HeroPlayer : MonoBehaviour
     {
         // The text is rebuilt from hpstr every frame and then parsed back to test for a loss.
         hpt.text = hpstr.ToString();
-        int nichan = Int32.Parse(hpt.text);
+        int nowHp = Int32.Parse(hpt.text);
         // At zero or below, the loss message is shown with its text.
-        if (nichan <= 0)
+        if (nowHp <= 0)
         {
             Winlowmeg.SetActive(true);
             Lowte.text = "是我输了";

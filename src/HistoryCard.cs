@@ -16,7 +16,7 @@ public class HistoryCard : MonoBehaviour
     List<GameObject> cardlist = new List<GameObject>();
     public GameObject cardPrefab;
 
-    private float yOffost;
+    private float yOffset;
     private Vector3 card01Pos;
     private Vector3 card02Pos;
     private float time;
@@ -37,7 +37,7 @@ public class HistoryCard : MonoBehaviour
         card01Pos = Card01.GetComponent<RectTransform>().anchoredPosition3D;
         card02Pos = Card02.GetComponent<RectTransform>().anchoredPosition3D;
         // Slot spacing comes from the two marker cards and is recomputed every frame.
-        yOffost = Card02.position.y - Card01.position.y;
+        yOffset = Card02.position.y - Card01.position.y;
         time += Time.deltaTime;
         // There must be at least 0.5 s between adds. The time keeps counting until A is pressed.
         if (time >= 0.5f)
@@ -67,13 +67,13 @@ public class HistoryCard : MonoBehaviour
             cardlist.RemoveAt(0);
         }
         // Every card except the newest is restacked from the new card's current y. Card m sits
-        // (m+1) × yOffost away, so with yOffost 100, card 0 is at +100 and card 1 at +200.
+        // (m+1) × yOffset away, so with yOffset 100, card 0 is at +100 and card 1 at +200.
         for (int m = 0; m < cardlist.Count - 1; m++)
         {
             float imagePos = newCard.GetComponent<RectTransform>().anchoredPosition3D.y;
             print("imagePos" + imagePos);
             GameObject card = cardlist[m];
-            Vector3 pos = new Vector3(newCard.transform.parent.position.x, newCard.transform.position.y - (m + 1) * -yOffost, 0);
+            Vector3 pos = new Vector3(newCard.transform.parent.position.x, newCard.transform.position.y - (m + 1) * -yOffset, 0);
             cardlist[m].transform.position = pos;
             iTween.MoveTo(card, pos, 0.5f);
             print("位置是:" + cardlist[m].transform.position);

@@ -20,7 +20,7 @@ public class Movie : MonoBehaviour
 
     bool isPlaying = true;
     RenderTexture movie;
-    Texture2D text;
+    Texture2D texture;
     public VideoPlayer player;
 
     Image image;
@@ -64,16 +64,16 @@ public class Movie : MonoBehaviour
             int width = player.targetTexture.width;
             int height = player.targetTexture.height;
             // One Texture2D and Sprite are made on the first frame and refilled every frame after.
-            if (text == null)
+            if (texture == null)
             {
-                text = new Texture2D(width, height, TextureFormat.ARGB32, false);
+                texture = new Texture2D(width, height, TextureFormat.ARGB32, false);
                 // The sprite pivot is at the bottom centre.
-                image.sprite = Sprite.Create(text, new Rect(0, 0, text.width, text.height), new Vector2(0.5f, 0));
+                image.sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0));
             }
             // ReadPixels reads the active render target, so the video's target is made active.
             RenderTexture.active = player.targetTexture;
-            text.ReadPixels(new Rect(0, 0, width, height), 0, 0);
-            text.Apply();
+            texture.ReadPixels(new Rect(0, 0, width, height), 0, 0);
+            texture.Apply();
         }
         if (Ui == UIMode.RawImage)
         {

@@ -13,8 +13,8 @@ public class cinmeraCon : MonoBehaviour
         // 1080 pixels gives 5.4 units.
         cam.orthographicSize = (Screen.height / 2f) / 100;
         background = background.GetComponent<SpriteRenderer>(); 
-        float Hight = cam.orthographicSize * 2;
-        Vector2 cameraSize = new Vector2(cam.aspect * Hight, Hight);
+        float height = cam.orthographicSize * 2;
+        Vector2 cameraSize = new Vector2(cam.aspect * height, height);
         Vector2 spriteSize = background.sprite.bounds.size;
         Vector2 backgroundScale = transform.localScale;
         // Scales by the longer camera side so the background covers it.
