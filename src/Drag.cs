@@ -20,7 +20,7 @@ public class Drag : MonoBehaviour,IPointerDownHandler,IDragHandler
             targetObject = transform as RectTransform;
         }
         parentRectTransform = targetObject.parent as RectTransform;
-        targetRectTransform = targetObject as RectTransform;
+        targetRectTransform = targetObject;
     }
 
     public void OnPointerDown(PointerEventData data)

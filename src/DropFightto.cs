@@ -85,10 +85,6 @@ public class DropFightto : MonoBehaviour, IDropHandler, IPointerExitHandler
         {
             return;
         }
-        string wan1 = "most1";
-        string wan2 = "most2";
-        string wan3 = "most3";
-        string wan4 = "most4";
 
         string objectname = draggedObject.name;
         // A sprite name containing "card" means a live card; any other sprite takes the 100
@@ -112,7 +108,7 @@ public class DropFightto : MonoBehaviour, IDropHandler, IPointerExitHandler
 
         print("------------------------------" + objectname);
         //检测拖动谁，决定我方卡的状态
-        if (objectname == wan1)
+        if (objectname == "most1")
         {
             //如果是随从拖动后，之前的拖动项程序使用权回来
             EnableDrop.enable.gamecard = EnableDrop.Cardplay.Dropfalse;
@@ -170,7 +166,7 @@ public class DropFightto : MonoBehaviour, IDropHandler, IPointerExitHandler
 
 
 
-        if (objectname == wan3)
+        if (objectname == "most3")
         {
             //如果是随从拖动后，之前的拖动项程序使用权回来
             EnableDrop3.enable3.gamecard = EnableDrop3.Cardplay.Dropfalse;
@@ -231,7 +227,7 @@ public class DropFightto : MonoBehaviour, IDropHandler, IPointerExitHandler
         }
 
         // most2 pairs with Enabledrop2 but writes to mosttext4.
-        if (objectname == wan2)
+        if (objectname == "most2")
         {
             //如果是随从拖动后，之前的拖动项程序使用权回来
             Enabledrop2.enable2.gamecard = Enabledrop2.Cardplay.Dropfalse;
@@ -288,7 +284,7 @@ public class DropFightto : MonoBehaviour, IDropHandler, IPointerExitHandler
             Destroy(Icon);
         }
         // most4 pairs with EnableDrop4 and writes to mosttext2.
-        if (objectname == wan4)
+        if (objectname == "most4")
         {
             //如果是随从拖动后，之前的拖动项程序使用权回来
             EnableDrop4.enable4.gamecard = EnableDrop4.Cardplay.Dropfalse;

@@ -27,27 +27,23 @@ public class Drop_Hero : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoi
         Image image = obj.GetComponent<Image>();
         if (image == null)
             return;
-        string cards11 = "most1";//打出的牌
-        string cards22 = "most2";
-        string cards33 = "most3";
-        string cards44 = "most4";
-        string spriteName = obj.name;
+        string objectname = obj.name;//打出的牌
         
         // Names most1 to most4 stand for the four board minions; an attack locks that minion for
         // the turn through its EnableDrop state.
-        if (spriteName==cards11)
+        if (objectname=="most1")
         {
             EnableDrop.enable.gamecard = EnableDrop.Cardplay.Dropfalse;//已经攻击再同一个回合不能在攻击了
         }
-        if (spriteName==cards22)
+        if (objectname=="most2")
         {
             Enabledrop2.enable2.gamecard = Enabledrop2.Cardplay.Dropfalse;//已经攻击再同一个回合不能在攻击了
         }
-        if (spriteName==cards33)
+        if (objectname=="most3")
         {
             EnableDrop3.enable3.gamecard = EnableDrop3.Cardplay.Dropfalse;//已经攻击再同一个回合不能在攻击了
         }
-        if (spriteName==cards44)
+        if (objectname=="most4")
         {
             EnableDrop4.enable4.gamecard = EnableDrop4.Cardplay.Dropfalse;//已经攻击再同一个回合不能在攻击了
         }

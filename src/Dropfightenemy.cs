@@ -86,10 +86,6 @@ public class Dropfightenemy : MonoBehaviour, IDropHandler, IPointerExitHandler
         {
             return;
         }
-        string wan1 = "most1";
-        string wan2 = "most2";
-        string wan3 = "most3";
-        string wan4 = "most4";
         string objectname = draggedObject.name;
         // The sprite name decides the target type: a name containing "card" is a live enemy card,
         // any other sprite is the hero or a dead card.
@@ -112,7 +108,7 @@ public class Dropfightenemy : MonoBehaviour, IDropHandler, IPointerExitHandler
 
         print("------------------------------" + objectname);
         //检测拖动谁，决定我方卡的状态
-        if (objectname == wan1)
+        if (objectname == "most1")
         {
             //如果是随从拖动后，之前的拖动项程序使用权回来
             EnableDrop.enable.gamecard = EnableDrop.Cardplay.Dropfalse;
@@ -182,7 +178,7 @@ public class Dropfightenemy : MonoBehaviour, IDropHandler, IPointerExitHandler
 
        
         // Slot most3 uses EnableDrop3 and mosttext3.
-        if (objectname == wan3)
+        if (objectname == "most3")
         {
             //如果是随从拖动后，之前的拖动项程序使用权回来
             EnableDrop3.enable3.gamecard = EnableDrop3.Cardplay.Dropfalse;
@@ -247,7 +243,7 @@ public class Dropfightenemy : MonoBehaviour, IDropHandler, IPointerExitHandler
 
         // Slot most2 uses Enabledrop2 but writes to mosttext4; the pairing of names to text fields
         // is not in number order.
-        if (objectname == wan2)
+        if (objectname == "most2")
         {
             //如果是随从拖动后，之前的拖动项程序使用权回来
             Enabledrop2.enable2.gamecard = Enabledrop2.Cardplay.Dropfalse;
@@ -309,7 +305,7 @@ public class Dropfightenemy : MonoBehaviour, IDropHandler, IPointerExitHandler
            
         }
         // Slot most4 uses EnableDrop4 and writes to mosttext2.
-        if (objectname == wan4)
+        if (objectname == "most4")
         {
             //如果是随从拖动后，之前的拖动项程序使用权回来
             EnableDrop4.enable4.gamecard = EnableDrop4.Cardplay.Dropfalse;

@@ -54,8 +54,8 @@ public class Enemlattack : MonoBehaviour
             {
                 // A digit character minus 48 gives its value, so '3' gives 3. Health sits at index
                 // 9 of the name and attack at index 7.
-                hpstr = (int)(card_de[9] - 48);//重新赋值
-                harmstr = (int)(card_de[7] - 48);
+                hpstr = card_de[9] - 48;//重新赋值
+                harmstr = card_de[7] - 48;
                 harm.text = harmstr + string.Empty;//字符转换
                 hp.text = hpstr + string.Empty;
                 hptext = int.Parse(hp.text);//设置该卡牌的text属性

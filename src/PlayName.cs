@@ -27,10 +27,9 @@ public class PlayName : MonoBehaviour {
 		spriteC = Resources.Load<Sprite>(string.Format("hero"+num));
 
 		hero2.sprite = spriteC;
-		Sprite yanmo=hero2.sprite;
 		// name2 holds the loaded sprite's asset name, for example "hero3"; a missing resource
 		// leaves the sprite null and this line throws.
-		name2 = yanmo.name;
+		name2 = hero2.sprite.name;
 		print ("name2:" + name2);
 	}
 	
